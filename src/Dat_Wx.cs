@@ -1,0 +1,3 @@
+namespace HomePatrol_Sentinel
+{
+}
