@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
+using System.IO.Compression;
 using System.Text;
 using System.Windows.Forms;
 
@@ -292,6 +293,25 @@ namespace HomePatrol_Sentinel {
                 Clear();
                 throw new ApplicationException(e.Message);
             }
+        }
+
+        /// <summary>
+        /// Unpacks the newest MasterHpdb_*.gz of the updater folder into MasterHpdb.hp1 of the
+        /// database folder, then splits it with Reconstruct.
+        /// </summary>
+        public void ReconstructFromUpdater(BackgroundWorker worker, DoWorkEventArgs Event)
+        {
+            string UpdaterDir = SntlFile.GetAppUpdaterDirName();
+            MasterHpdbFileElement Newest = new UpdateFile(define.ModelNames[0], SntlLib.GetUpdaterList(UpdaterDir)).MasterHpdbFiles.GetNewest();
+            if (Newest == null) {
+                throw new ApplicationException("No master database in \"" + UpdaterDir + "\"");
+            }
+            Directory.CreateDirectory(SntlFile.GetAppHpdbDirName());
+            using (var Source = new GZipStream(File.OpenRead(Newest.FileName), CompressionMode.Decompress))
+            using (var Destination = File.Create(SntlFile.GetAppHpdbDirName() + "\\" + "MasterHpdb.hp1")) {
+                Source.CopyTo(Destination);
+            }
+            Reconstruct(worker, Event);
         }
 
         private void RemoveMasterHpdb(BackgroundWorker worker, DoWorkEventArgs Event)

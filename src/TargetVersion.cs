@@ -29,7 +29,7 @@ namespace HomePatrol_Sentinel
             // loaded.
             string DirName = SntlFile.GetTargetHpdbDirName();
             SntlFileHeader SntlH = new SntlFileHeader(SntlFileType.Hpdb_Config);
-            SntlH.ReadFile(DirName + @"\hpdb.config");
+            SntlH.ReadFile(DirName + @"\HPDB.config");
             HpdbVersion = SntlH.TiemStamp;
         }
     }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Xml.Serialization;
 using System.Windows.Forms;
 
@@ -73,6 +74,58 @@ namespace HomePatrol_Sentinel
         public virtual void ImportTo(FavoriteRoot FavoriteList)
         {
             AppendFavorite(FavoriteList);
+        }
+        //
+        /// <summary>
+        /// The system's own line, then its AreaState and AreaCounty lines.
+        /// </summary>
+        public override void ReadFile(string CmdTag, IdItme MyId, IdItme ParentId, string[] Parameter)
+        {
+            base.ReadFile(CmdTag, MyId, ParentId, Parameter);
+            if (CmdTag == "AreaState")
+            {
+                hpdbAreaState area = new hpdbAreaState(this);
+                AreaStateList.Add(area);
+                area.ReadFile(CmdTag, MyId, ParentId, Parameter);
+            }
+            if (CmdTag == "AreaCounty")
+            {
+                hpdbAreaCounty area = new hpdbAreaCounty(this);
+                AreaCountyList.Add(area);
+                area.ReadFile(CmdTag, MyId, ParentId, Parameter);
+            }
+        }
+        //
+        public override void WriteFile(StreamWriter hFile)
+        {
+            base.WriteFile(hFile);
+            foreach (hpdbAreaState area in AreaStateList)
+            {
+                area.WriteFile(hFile);
+            }
+            foreach (hpdbAreaCounty area in AreaCountyList)
+            {
+                area.WriteFile(hFile);
+            }
+        }
+        //
+        /// <summary>
+        /// Copies the system's fields and area lines into its favorites copy and adds the copy to
+        /// the list.
+        /// </summary>
+        protected void AppendCopy(hpdbSystem Copy, FavoriteRoot FavoriteList)
+        {
+            hpdblib.CopyItems(this, Copy);
+            foreach (hpdbAreaState area in AreaStateList)
+            {
+                Copy.AreaStateList.Add(hpdblib.CopyItems(area, new hpdbAreaState(Copy)));
+            }
+            foreach (hpdbAreaCounty area in AreaCountyList)
+            {
+                Copy.AreaCountyList.Add(hpdblib.CopyItems(area, new hpdbAreaCounty(Copy)));
+            }
+            FavoriteList.flSystemList.Add(Copy);
+            FavoriteList.Modified = true;
         }
     }
 }

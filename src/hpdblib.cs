@@ -1280,6 +1280,43 @@ namespace HomePatrol_Sentinel
             return null;
 
         }
+
+        /// <summary>
+        /// Gives every file item of Copy the file text of the same item of Source, and returns
+        /// Copy.
+        /// </summary>
+        public static T CopyItems<T>(HpDB_Node Source, T Copy) where T : HpDB_Node
+        {
+            for (int i = 0; i < Source.FileItems.Length; i++)
+            {
+                Copy.FileItems[i].FromHpdb(Source.FileItems[i].ToHpdbString());
+            }
+            return Copy;
+        }
+
+        /// <summary>
+        /// Passes an avoid line on to the child of List whose id is Parameter[1], without the ids
+        /// before it.
+        /// </summary>
+        public static void LoadAvoidFile<T>(List<T> List, string CmdTag, List<string> Parameter) where T : HpDB_Node
+        {
+            T child = Search(Parameter[1], List);
+            if (child != null)
+            {
+                child.LoadAvoidFile(CmdTag, Parameter.GetRange(1, Parameter.Count - 1));
+            }
+        }
+
+        /// <summary>
+        /// Each node's avoid lines, in list order.
+        /// </summary>
+        public static void WriteAvoidFile<T>(List<T> List, System.IO.StreamWriter hFile) where T : HpDB_Node
+        {
+            foreach (T child in List)
+            {
+                child.WriteAvoidFile(hFile);
+            }
+        }
     }
 
 

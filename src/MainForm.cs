@@ -1,0 +1,1 @@
+namespace HomePatrol_Sentinel { public class MainForm : System.Windows.Forms.Form {} }

@@ -1,0 +1,74 @@
+using System.IO;
+using System.Linq;
+using HomePatrol_Sentinel;
+using Xunit;
+
+namespace HomePatrol_Sentinel.Tests
+{
+    public class DiscoveryLogTests
+    {
+        static DiscoveryLogDb Setup()
+        {
+            Scratch.CopyDirectory(Scratch.Repo + "/tests/data/Discovery", SntlFile.GetDiscoveryLogFolder());
+            DiscoveryLogDb logs = new DiscoveryLogDb();
+            logs.Setup(SntlFile.GetDiscoveryLogFolder());
+            foreach (dclv_Category category in logs.CollectionList.Single().CategoryList) category.Load();
+            return logs;
+        }
+
+        [Fact]
+        public void SessionsListTheirSummariesDetailsAndVoiceFiles()
+        {
+            using (new Scratch())
+            {
+                dclv_Collection collection = Setup().CollectionList.Single();
+                Assert.Equal("Sample Collection", collection.NameTag.ToString());
+                Assert.Equal(new[] { "Conventional", "Trunk" }, collection.CategoryList.Select(c => c.NameTag.ToString()));
+                dclv_Session_Base conv = collection.CategoryList[0].SessionList.Single();
+                dclv_Session_Base trunk = collection.CategoryList[1].SessionList.Single();
+                Assert.Equal("Session 1", conv.NameTag.ToString());
+                Assert.Equal(new[] { "Sheriff Dispatch", "" }, conv.SummerList.Select(x => x.ChannelName.ToString()));
+                Assert.Equal("NAC 293", ((dclv_SummaryConv)conv.SummerList[1]).AudioOption.ToString());
+                Assert.Equal(3, conv.DetailList.Count);
+                Assert.True(File.Exists(conv.DetailList[0].GetVoiceFile()));
+                Assert.False(File.Exists(conv.DetailList[1].GetVoiceFile()));
+                Assert.Equal("4507", ((dclv_DetailTrunk)trunk.DetailList[0]).UnitId.ToString());
+                Assert.True(File.Exists(trunk.DetailList[0].GetVoiceFile()));
+                Assert.True(trunk.DetailList.All(d => d.IsRelative(trunk.SummerList[0])));
+            }
+        }
+
+        [Fact]
+        public void RemovingASummaryDropsItsDetailsAndVoiceFolder()
+        {
+            using (new Scratch())
+            {
+                dclv_Session_Base conv = Setup().CollectionList.Single().CategoryList[0].SessionList.Single();
+                string voice = conv.SummerList[0].GetVoiceFolder();
+                Assert.True(Directory.Exists(voice));
+                conv.SummerList[0].Remove();
+                Assert.False(Directory.Exists(voice));
+                Assert.Equal("453100000", ((dclv_SummaryConv)conv.SummerList.Single()).Frequency.ToHpdbString());
+                Assert.Equal("453100000", ((dclv_DetailConv)conv.DetailList.Single()).Frequency.ToHpdbString());
+            }
+        }
+
+        [Fact]
+        public void CollectionsAreRenamedAndRemoved()
+        {
+            using (new Scratch())
+            {
+                DiscoveryLogDb logs = Setup();
+                dclv_Collection collection = logs.CollectionList.Single();
+                collection.CategoryList[1].Remove();
+                Assert.Empty(collection.CategoryList[1].SessionList);
+                Assert.False(Directory.Exists(SntlFile.GetDiscoveryLogFolder() + "/Sample Collection/Trunk/Session 2"));
+                collection.Rename("Renamed");
+                Assert.True(Directory.Exists(SntlFile.GetDiscoveryLogFolder() + "/Renamed/Conventional/Session 1"));
+                Assert.False(Directory.Exists(SntlFile.GetDiscoveryLogFolder() + "/Sample Collection"));
+                collection.Remove();
+                Assert.Empty(Directory.GetDirectories(SntlFile.GetDiscoveryLogFolder()));
+            }
+        }
+    }
+}
