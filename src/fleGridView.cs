@@ -116,9 +116,17 @@ namespace HomePatrol_Sentinel
             control.EndEdit();
         }
 
+        /// <summary>
+        /// Adds child as the last row; a child without a name gets the next free default name,
+        /// such as "Session 0003".
+        /// </summary>
         public void Append(TChildren child, bool bSelect)
         {
             child.Parent = Parent;
+            if (child.NameTag.ToString() == "")
+            {
+                child.NameTag.FromHpdb(child.CreateDefaultName(items));
+            }
             items.Add(child);
             AddRow(child);
             child.Modified = true;

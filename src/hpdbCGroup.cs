@@ -13,6 +13,10 @@ namespace HomePatrol_Sentinel
         public UserRangeItme Range;
         public List<hpdbCFrequency> CFrequencyList = new List<hpdbCFrequency>();
 
+        public hpdbCGroup()
+            : this(null)
+        {
+        }
         public hpdbCGroup(HpDB_Node parent)
             : base(parent)
         {

@@ -13,6 +13,10 @@ namespace HomePatrol_Sentinel
         public UserRangeItme Range;
         public List<hpdbTgid> TgidList = new List<hpdbTgid>();
 
+        public hpdbTGroup()
+            : this(null)
+        {
+        }
         public hpdbTGroup(HpDB_Node parent)
             : base(parent)
         {
