@@ -202,7 +202,8 @@ namespace HomePatrol_Sentinel
 
         /// <summary>
         /// Pastes tab-separated rows, as the grid copies them, from the current cell on; rows past
-        /// the last one are appended. Text that an item refuses stops the paste with an error.
+        /// the last one are appended. A row with text that an item refuses stops the paste with an
+        /// error before it changes anything; the rows before it stay pasted.
         /// </summary>
         public void Paste(string text)
         {
@@ -211,23 +212,29 @@ namespace HomePatrol_Sentinel
             string[] lines = text.Replace("\r\n", "\n").TrimEnd('\n').Split('\n');
             for (int i = 0; i < lines.Length; i++)
             {
+                string[] fields = lines[i].Split('\t');
+                TChildren probe = new TChildren();
+                probe.Parent = Parent;
+                PasteRow(probe, fields, column0);
                 if (row0 + i >= items.Count)
                 {
                     Append(new TChildren(), false);
                 }
-                TChildren child = items[row0 + i];
-                string[] fields = lines[i].Split('\t');
-                ItemClass[] editorItems = child.EditorItems;
-                for (int j = 0; j < fields.Length && column0 + j < editorItems.Length; j++)
-                {
-                    ItemClass item = editorItems[column0 + j];
-                    if (item.ItemType == ItemType.Fixed) continue;
-                    if (!item.FromGui(fields[j]))
-                    {
-                        throw new ApplicationException(SentinelMessage.GetMessage(SntlMsgId.ErrorPasteFormat));
-                    }
-                }
+                PasteRow(items[row0 + i], fields, column0);
                 ShowRow(row0 + i);
+            }
+        }
+
+        private static void PasteRow(TChildren child, string[] fields, int column0)
+        {
+            ItemClass[] editorItems = child.EditorItems;
+            for (int j = 0; j < fields.Length && column0 + j < editorItems.Length; j++)
+            {
+                ItemClass item = editorItems[column0 + j];
+                if (item.ItemType != ItemType.Fixed && !item.FromGui(fields[j]))
+                {
+                    throw new ApplicationException(SentinelMessage.GetMessage(SntlMsgId.ErrorPasteFormat));
+                }
             }
         }
 
