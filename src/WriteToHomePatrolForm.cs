@@ -32,18 +32,27 @@ namespace HomePatrol_Sentinel
             try
             {
                 SntlFile.CreateHomePatrolDir();
-                Sntl_Database[] databases = { Database.ProfileDatabase, Database.MasterDatabase, Database.FavoriteDatabase, Database.DiscoveryDatabase };
-                for (int i = 0; i < databases.Length && !Event.Cancel; i++)
-                {
-                    Worker.ReportProgress(0, new Report(i));
-                    databases[i].WriteToHomePatrol(Worker, Event, Option);
-                }
-                Worker.ReportProgress(0, new Report(databases.Length));
+                ForEachDatabase(Worker, Event, delegate (Sntl_Database db) { db.WriteToHomePatrol(Worker, Event, Option); });
             }
             catch (Exception ex)
             {
                 Event.Result = ex.Message;
             }
+        }
+
+        /// <summary>
+        /// Runs action on the profile, master, favorites and discovery databases in turn, each as
+        /// the next step, until the work is cancelled.
+        /// </summary>
+        internal static void ForEachDatabase(BackgroundWorker Worker, DoWorkEventArgs Event, Action<Sntl_Database> action)
+        {
+            Sntl_Database[] databases = { Database.ProfileDatabase, Database.MasterDatabase, Database.FavoriteDatabase, Database.DiscoveryDatabase };
+            for (int i = 0; i < databases.Length && !Event.Cancel; i++)
+            {
+                Worker.ReportProgress(0, new Report(i));
+                action(databases[i]);
+            }
+            Worker.ReportProgress(0, new Report(databases.Length));
         }
     }
 
@@ -67,13 +76,7 @@ namespace HomePatrol_Sentinel
         {
             try
             {
-                Sntl_Database[] databases = { Database.ProfileDatabase, Database.MasterDatabase, Database.FavoriteDatabase, Database.DiscoveryDatabase };
-                for (int i = 0; i < databases.Length && !Event.Cancel; i++)
-                {
-                    Worker.ReportProgress(0, new Report(i));
-                    databases[i].ReadFromHomePatrol(Worker, Event, new Option_ReadFromHp());
-                }
-                Worker.ReportProgress(0, new Report(databases.Length));
+                WriteToHomePatrolForm.ForEachDatabase(Worker, Event, delegate (Sntl_Database db) { db.ReadFromHomePatrol(Worker, Event, new Option_ReadFromHp()); });
             }
             catch (Exception ex)
             {

@@ -1,69 +1,29 @@
 using System.Collections.Generic;
-using System.IO;
 
 namespace HomePatrol_Sentinel
 {
     /// <summary>
     /// A department of a conventional system and its channels.
     /// </summary>
-    public class hpdbCGroup : HpDB_Node
+    public class hpdbCGroup : hpdbDepartment<hpdbCFrequency>
     {
-        public LocationItem Latitude;
-        public LocationItem Longitude;
-        public UserRangeItme Range;
-        public List<hpdbCFrequency> CFrequencyList = new List<hpdbCFrequency>();
-
         public hpdbCGroup()
             : this(null)
         {
         }
         public hpdbCGroup(HpDB_Node parent)
-            : base(parent)
+            : base(parent, "C-Group", "C-Freq")
         {
-            Latitude = new LocationItem(this, true);
-            Longitude = new LocationItem(this, false);
-            Range = new UserRangeItme(this);
-            CommandTag = "C-Group";
-            Title = "Department";
-            NameTag.Title = "Department Name";
-            Sdbn_Level = SDBN_LEVEL.Department;
-            FileItems = new ItemClass[] { MyId, ParentId, NameTag, Avoid, Latitude, Longitude, Range };
-            GuiItems = new ItemClass[] { NameTag, Avoid, Latitude, Longitude, Range };
         }
 
-        public override void ReadFile(string CmdTag, IdItme MyId, IdItme ParentId, string[] Parameter)
+        public List<hpdbCFrequency> CFrequencyList
         {
-            base.ReadFile(CmdTag, MyId, ParentId, Parameter);
-            if (CmdTag == "C-Freq")
-            {
-                hpdbCFrequency channel = new hpdbCFrequency(this);
-                CFrequencyList.Add(channel);
-                channel.ReadFile(CmdTag, MyId, ParentId, Parameter);
-            }
+            get { return Channels; }
         }
 
-        public override void WriteFile(StreamWriter hFile)
+        protected override hpdbCFrequency NewChannel()
         {
-            base.WriteFile(hFile);
-            foreach (hpdbCFrequency channel in CFrequencyList)
-            {
-                channel.WriteFile(hFile);
-            }
-        }
-
-        public override void WriteAvoidFile(StreamWriter hFile)
-        {
-            base.WriteAvoidFile(hFile);
-            hpdblib.WriteAvoidFile(CFrequencyList, hFile);
-        }
-
-        public override void LoadAvoidFile(string CmdTag, List<string> Parameter)
-        {
-            base.LoadAvoidFile(CmdTag, Parameter);
-            if (Parameter.Count > 1)
-            {
-                hpdblib.LoadAvoidFile(CFrequencyList, CmdTag, Parameter);
-            }
+            return new hpdbCFrequency(this);
         }
 
         /// <summary>
@@ -71,12 +31,7 @@ namespace HomePatrol_Sentinel
         /// </summary>
         public hpdbCGroup CopyTo(HpDB_Node Parent)
         {
-            hpdbCGroup copy = hpdblib.CopyItems(this, new hpdbCGroup(Parent));
-            foreach (hpdbCFrequency channel in CFrequencyList)
-            {
-                copy.CFrequencyList.Add(hpdblib.CopyItems(channel, new hpdbCFrequency(copy)));
-            }
-            return copy;
+            return CopyDepartment(new hpdbCGroup(Parent));
         }
     }
 }
