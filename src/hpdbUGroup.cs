@@ -59,12 +59,12 @@ namespace HomePatrol_Sentinel
     /// </summary>
     public class hpdbUnitId : HpDB_Node
     {
-        public dclvUnitIdItme UnitId;
+        public TextboxItem UnitId;
 
         public hpdbUnitId(HpDB_Node parent)
             : base(parent)
         {
-            UnitId = new dclvUnitIdItme(this);
+            UnitId = new TextboxItem(this, "Unit ID");
             CommandTag = "UnitId";
             FileItems = new ItemClass[] { MyId, ParentId, NameTag, Avoid, UnitId };
         }
