@@ -42,6 +42,8 @@ namespace HomePatrol_Sentinel
         {
             SummerList.Clear();
             DetailList.Clear();
+            string SummaryTag = NewSummary().GetCommandTag();
+            string DetailTag = NewDetail().GetCommandTag();
             string[] files = Directory.GetFiles(szPathName, "*.log");
             System.Array.Sort(files);
             foreach (string file in files)
@@ -49,15 +51,15 @@ namespace HomePatrol_Sentinel
                 foreach (string line in File.ReadAllLines(file, Encoding.ASCII))
                 {
                     string[] items = line.Split('\t');
-                    dclv_SummaryBase summary = NewSummary();
-                    dclv_DetailBase detail = NewDetail();
-                    if (items[0] == summary.GetCommandTag())
+                    if (items[0] == SummaryTag)
                     {
+                        dclv_SummaryBase summary = NewSummary();
                         summary.ReadFile(items[0], items);
                         SummerList.Add(summary);
                     }
-                    else if (items[0] == detail.GetCommandTag())
+                    else if (items[0] == DetailTag)
                     {
+                        dclv_DetailBase detail = NewDetail();
                         detail.ReadFile(items[0], items);
                         DetailList.Add(detail);
                     }
