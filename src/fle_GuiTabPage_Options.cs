@@ -84,9 +84,8 @@ namespace HomePatrol_Sentinel
             Label guiItem = new Label();
             guiItem.Location = new Point(posX + 16, posY);
             // The width is about 10 pixels per allowed character. For example, MaxLength 16 gives
-            // 160 pixels. AutoSize then overrides this size.
+            // 160 pixels. No AutoSize: under Mono it leaves out the 3D border and clips the text.
             guiItem.Size = new Size(item.MaxLength * 10, 28);
-            guiItem.AutoSize = true;
             guiItem.BorderStyle = BorderStyle.Fixed3D;
             guiItem.Text = item.ToString();
             this.Controls.Add(guiItem);
