@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace HomePatrol_Sentinel
@@ -69,17 +70,28 @@ namespace HomePatrol_Sentinel
         }
 
         /// <summary>
-        /// Takes the rows' order, which a sort of the grid may have changed, back into the list,
-        /// then shows every node's items again.
+        /// Takes the rows' order, which a sort of the grid may have changed, back into the list
+        /// (a new order marks the parent modified), then shows every node's items again. Nothing
+        /// changes while a cell is in edit (under Mono a page's Refresh also runs when a message
+        /// box disables the form).
         /// </summary>
         public void Refresh()
         {
+            if (control.IsCurrentCellInEditMode)
+            {
+                return;
+            }
             if (control.Rows.Count == items.Count)
             {
+                List<TChildren> before = new List<TChildren>(items);
                 items.Clear();
                 foreach (DataGridViewRow row in control.Rows)
                 {
                     items.Add((TChildren)row.Tag);
+                }
+                if (!before.SequenceEqual(items))
+                {
+                    Parent.Modified = true;
                 }
             }
             control.Rows.Clear();
@@ -238,10 +250,14 @@ namespace HomePatrol_Sentinel
             }
         }
 
+        /// <summary>
+        /// Asks the item whenever the typed text differs from what the cell showed; a refused
+        /// text keeps the cell in edit.
+        /// </summary>
         private void Control_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
             ItemClass item = control.Rows[e.RowIndex].Cells[e.ColumnIndex].Tag as ItemClass;
-            if (item != null && control.IsCurrentCellDirty && item.ItemType != ItemType.Button)
+            if (item != null && item.ItemType != ItemType.Button && Convert.ToString(e.FormattedValue) != item.ToGuiString())
             {
                 e.Cancel = !item.IsValidated(Convert.ToString(e.FormattedValue));
             }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using HomePatrol_Sentinel;
@@ -44,15 +45,64 @@ namespace HomePatrol_Sentinel.Tests
                 Assert.Throws<ApplicationException>(() => grid.Paste("Bad\t600.000000"));
                 Assert.Equal("Air", root.ConventionalList[1].NameTag.ToString());
 
+                Database.DiscoveryDatabase.Save();
                 SortRequest byLower = new SortRequest("Lower", false);
                 byLower.SetupColumnIndex(view);
                 view.Sort(new CustomComparer(new List<SortRequest> { byLower }));
                 grid.Refresh();
                 Assert.Equal(new[] { "Marine", "Air", "Session 0002" }, root.ConventionalList.Select(s => s.NameTag.ToString()));
+                Database.DiscoveryDatabase.Save();
+                Assert.Equal(new[] { "Marine", "Air", "Session 0002" },
+                    File.ReadAllLines(SntlFile.GetDiscoveryFileName()).Skip(2).Select(l => l.Split('\t')[2]));
 
                 grid.Delete(0);
                 Assert.Equal(new[] { "Air", "Session 0002" }, root.ConventionalList.Select(s => s.NameTag.ToString()));
                 Assert.Equal(2, view.Rows.Count);
+            }
+        }
+
+        [Fact]
+        public void TypedCellTextIsCheckedByItsItem()
+        {
+            using (new Scratch())
+            {
+                DiscoveryRoot root = DiscoveryDb.Current;
+                root.Clear();
+                Form form = new Form();
+                DataGridView view = new DataGridView();
+                form.Controls.Add(view);
+                form.Show();
+                fleGridView<DiscoveryRoot, dcvr_Conventional> grid =
+                    new fleGridView<DiscoveryRoot, dcvr_Conventional>(view, null, root, root.ConventionalList, true);
+                grid.SetToControl();
+                grid.Append(new dcvr_Conventional(), true);
+
+                int messages = 0;
+                Timer closer = new Timer();
+                closer.Interval = 50;
+                closer.Tick += delegate
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList())
+                    {
+                        messages++;
+                        box.Close();
+                    }
+                };
+                closer.Start();
+                view.CurrentCell = view.Rows[0].Cells["Lower"];
+                view.BeginEdit(true);
+                view.EditingControl.Text = "600";
+                Assert.False(view.EndEdit());
+                Assert.True(view.IsCurrentCellInEditMode);
+                grid.Refresh();
+                Assert.True(view.IsCurrentCellInEditMode);
+                Assert.Equal(1, messages);
+                Assert.Equal(0u, root.ConventionalList[0].Lower.Value);
+                view.EditingControl.Text = "150.5";
+                Assert.True(view.EndEdit());
+                Assert.Equal(150500000u, root.ConventionalList[0].Lower.Value);
+                closer.Stop();
+                form.Close();
             }
         }
     }
