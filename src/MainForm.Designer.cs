@@ -55,19 +55,23 @@ namespace HomePatrol_Sentinel
             this.databaseSplit = new System.Windows.Forms.SplitContainer();
             this.discoverySplit = new System.Windows.Forms.SplitContainer();
             this.logsSplit = new System.Windows.Forms.SplitContainer();
+            this.logsDetailSplit = new System.Windows.Forms.SplitContainer();
             this.databaseTreeView = new System.Windows.Forms.TreeView();
             this.avoidTreeView = new System.Windows.Forms.TreeView();
             this.poiListView = new System.Windows.Forms.ListView();
             this.favoritesListView = new System.Windows.Forms.ListView();
             this.logsTreeView = new System.Windows.Forms.TreeView();
             this.logsGridView = new System.Windows.Forms.DataGridView();
+            this.detailsGridView = new System.Windows.Forms.DataGridView();
             this.menuStrip.SuspendLayout();
             this.optionsPanel.SuspendLayout();
             this.tabControl.SuspendLayout();
             this.databaseSplit.SuspendLayout();
             this.discoverySplit.SuspendLayout();
             this.logsSplit.SuspendLayout();
+            this.logsDetailSplit.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.logsGridView)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.detailsGridView)).BeginInit();
             this.SuspendLayout();
             // 
             // menuStrip
@@ -346,7 +350,15 @@ namespace HomePatrol_Sentinel
             this.logsSplit.Dock = System.Windows.Forms.DockStyle.Fill;
             this.logsSplit.Name = "logsSplit";
             this.logsSplit.Panel1.Controls.Add(this.logsTreeView);
-            this.logsSplit.Panel2.Controls.Add(this.logsGridView);
+            this.logsSplit.Panel2.Controls.Add(this.logsDetailSplit);
+            // 
+            // logsDetailSplit
+            // 
+            this.logsDetailSplit.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.logsDetailSplit.Orientation = System.Windows.Forms.Orientation.Horizontal;
+            this.logsDetailSplit.Name = "logsDetailSplit";
+            this.logsDetailSplit.Panel1.Controls.Add(this.logsGridView);
+            this.logsDetailSplit.Panel2.Controls.Add(this.detailsGridView);
             // 
             // databaseTreeView
             // 
@@ -388,6 +400,16 @@ namespace HomePatrol_Sentinel
             this.logsGridView.Name = "logsGridView";
             this.logsGridView.ReadOnly = true;
             this.logsGridView.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
+            this.logsGridView.SelectionChanged += new System.EventHandler(this.logsGridView_SelectionChanged);
+            // 
+            // detailsGridView
+            // 
+            this.detailsGridView.AllowUserToAddRows = false;
+            this.detailsGridView.AllowUserToDeleteRows = false;
+            this.detailsGridView.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.detailsGridView.Name = "detailsGridView";
+            this.detailsGridView.ReadOnly = true;
+            this.detailsGridView.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             // 
             // MainForm
             // 
@@ -406,9 +428,11 @@ namespace HomePatrol_Sentinel
             this.optionsPanel.PerformLayout();
             this.databaseSplit.ResumeLayout(false);
             this.discoverySplit.ResumeLayout(false);
+            this.logsDetailSplit.ResumeLayout(false);
             this.logsSplit.ResumeLayout(false);
             this.tabControl.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.logsGridView)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.detailsGridView)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
 
@@ -454,11 +478,13 @@ namespace HomePatrol_Sentinel
         private System.Windows.Forms.SplitContainer databaseSplit;
         private System.Windows.Forms.SplitContainer discoverySplit;
         private System.Windows.Forms.SplitContainer logsSplit;
+        private System.Windows.Forms.SplitContainer logsDetailSplit;
         private System.Windows.Forms.TreeView databaseTreeView;
         private System.Windows.Forms.TreeView avoidTreeView;
         private System.Windows.Forms.ListView poiListView;
         private System.Windows.Forms.ListView favoritesListView;
         private System.Windows.Forms.TreeView logsTreeView;
         private System.Windows.Forms.DataGridView logsGridView;
+        private System.Windows.Forms.DataGridView detailsGridView;
     }
 }

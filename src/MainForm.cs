@@ -14,6 +14,7 @@ namespace HomePatrol_Sentinel
     public partial class MainForm : Form
     {
         const int MaxDiscoverySessions = 100;
+        const int MaxDetailLines = 65535;
 
         private GuiTreeView guiTreeView;
         private GuiAvoidTreeView guiAvoidTreeView;
@@ -479,6 +480,7 @@ namespace HomePatrol_Sentinel
             discoveryLogs.Setup(SntlFile.GetDiscoveryLogFolder());
             logsTreeView.Nodes.Clear();
             logsGridView.Columns.Clear();
+            detailsGridView.Columns.Clear();
             foreach (dclv_Collection collection in discoveryLogs.CollectionList)
             {
                 GuiTreeNode collectionNode = new GuiTreeNode(collection);
@@ -505,26 +507,59 @@ namespace HomePatrol_Sentinel
             }
         }
 
-        private void ShowSummaries(dclv_Session_Base session)
+        /// <summary>
+        /// One row a node, with the nodes' GuiItems as the columns.
+        /// </summary>
+        private static void ShowRows<T>(DataGridView grid, List<T> nodes) where T : SntlDB_Node
         {
-            logsGridView.Columns.Clear();
-            if (session.SummerList.Count == 0)
+            grid.Columns.Clear();
+            if (nodes.Count == 0)
             {
                 return;
             }
-            foreach (ItemClass item in session.SummerList[0].GuiItems)
+            foreach (ItemClass item in nodes[0].GuiItems)
             {
-                logsGridView.Columns.Add(item.Title, item.Title);
+                grid.Columns.Add(item.Title, item.Title);
             }
-            foreach (dclv_SummaryBase summary in session.SummerList)
+            foreach (T node in nodes)
             {
                 List<object> cells = new List<object>();
-                foreach (ItemClass item in summary.GuiItems)
+                foreach (ItemClass item in node.GuiItems)
                 {
                     cells.Add(item.ToGuiString());
                 }
-                logsGridView.Rows[logsGridView.Rows.Add(cells.ToArray())].Tag = summary;
+                grid.Rows[grid.Rows.Add(cells.ToArray())].Tag = node;
             }
+        }
+
+        private void ShowSummaries(dclv_Session_Base session)
+        {
+            ShowRows(logsGridView, session.SummerList);
+            ShowDetails();
+        }
+
+        /// <summary>
+        /// The detail lines of the selected summary, at most MaxDetailLines of them.
+        /// </summary>
+        private void ShowDetails()
+        {
+            dclv_SummaryBase summary = logsGridView.CurrentRow == null ? null : logsGridView.CurrentRow.Tag as dclv_SummaryBase;
+            List<dclv_DetailBase> details = new List<dclv_DetailBase>();
+            if (summary != null)
+            {
+                details = ((dclv_Session_Base)summary.Parent).DetailList.FindAll(detail => detail.IsRelative(summary));
+            }
+            if (details.Count > MaxDetailLines)
+            {
+                SentinelMessage.Show(SntlMsgId.FailureTooBigFile);
+                details.RemoveRange(MaxDetailLines, details.Count - MaxDetailLines);
+            }
+            ShowRows(detailsGridView, details);
+        }
+
+        private void logsGridView_SelectionChanged(object sender, EventArgs e)
+        {
+            ShowDetails();
         }
 
         private void removeSummaryMenuItem_Click(object sender, EventArgs e)

@@ -70,6 +70,14 @@ namespace HomePatrol_Sentinel
                 //
                 session.SummerList.Remove(this);
             }
+            try
+            {
+                session.SaveRunInfo();
+            }
+            catch (Exception ex)
+            {
+                SentinelMessage.Show(SntlMsgId.FailureSaveDiscoveryLog, ex.Message);
+            }
         }
 //
     }

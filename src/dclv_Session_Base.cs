@@ -13,6 +13,8 @@ namespace HomePatrol_Sentinel
         public List<dclv_SummaryBase> SummerList = new List<dclv_SummaryBase>();
         public List<dclv_DetailBase> DetailList = new List<dclv_DetailBase>();
         private string szPathName;
+        private string[] LogFiles = new string[0];
+        private List<HpDB_Node> Records = new List<HpDB_Node>();
 
         public dclv_Session_Base(HpDB_Node parent)
             : base(parent)
@@ -42,10 +44,12 @@ namespace HomePatrol_Sentinel
         {
             SummerList.Clear();
             DetailList.Clear();
+            Records.Clear();
             string SummaryTag = NewSummary().GetCommandTag();
             string DetailTag = NewDetail().GetCommandTag();
             string[] files = Directory.GetFiles(szPathName, "*.log");
             System.Array.Sort(files);
+            LogFiles = files;
             foreach (string file in files)
             {
                 foreach (string line in File.ReadAllLines(file, Encoding.ASCII))
@@ -56,12 +60,46 @@ namespace HomePatrol_Sentinel
                         dclv_SummaryBase summary = NewSummary();
                         summary.ReadFile(items[0], items);
                         SummerList.Add(summary);
+                        Records.Add(summary);
                     }
                     else if (items[0] == DetailTag)
                     {
                         dclv_DetailBase detail = NewDetail();
                         detail.ReadFile(items[0], items);
                         DetailList.Add(detail);
+                        Records.Add(detail);
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Writes the log files read by LoadRunInfo back: each summary or detail line from its
+        /// record while the record is still in SummerList or DetailList, other lines unchanged.
+        /// </summary>
+        public virtual void SaveRunInfo()
+        {
+            string SummaryTag = NewSummary().GetCommandTag();
+            string DetailTag = NewDetail().GetCommandTag();
+            int next = 0;
+            foreach (string file in LogFiles)
+            {
+                string[] lines = File.ReadAllLines(file, Encoding.ASCII);
+                using (StreamWriter sw = new StreamWriter(file, false, Encoding.ASCII))
+                {
+                    foreach (string line in lines)
+                    {
+                        string tag = line.Split('\t')[0];
+                        if (tag != SummaryTag && tag != DetailTag)
+                        {
+                            sw.WriteLine(line);
+                            continue;
+                        }
+                        HpDB_Node record = Records[next++];
+                        if (SummerList.Contains(record as dclv_SummaryBase) || DetailList.Contains(record as dclv_DetailBase))
+                        {
+                            record.WriteFile(sw);
+                        }
                     }
                 }
             }

@@ -9,7 +9,7 @@ namespace HomePatrol_Sentinel.Tests
     {
         static DiscoveryLogDb Setup()
         {
-            Scratch.CopyDirectory(Scratch.Repo + "/tests/data/Discovery", SntlFile.GetDiscoveryLogFolder());
+            Scratch.CopyDirectory(Scratch.Repo + "/stubs/Discovery", SntlFile.GetDiscoveryLogFolder());
             DiscoveryLogDb logs = new DiscoveryLogDb();
             logs.Setup(SntlFile.GetDiscoveryLogFolder());
             foreach (dclv_Category category in logs.CollectionList.Single().CategoryList) category.Load();
@@ -34,7 +34,8 @@ namespace HomePatrol_Sentinel.Tests
                 Assert.False(File.Exists(conv.DetailList[1].GetVoiceFile()));
                 Assert.Equal("4507", ((dclv_DetailTrunk)trunk.DetailList[0]).UnitId.ToString());
                 Assert.True(File.Exists(trunk.DetailList[0].GetVoiceFile()));
-                Assert.True(trunk.DetailList.All(d => d.IsRelative(trunk.SummerList[0])));
+                Assert.Equal(new[] { "1201", "1202" }, trunk.SummerList.Select(x => ((dclv_SummaryTrunk)x).Tgid.ToString()));
+                Assert.Equal(new[] { true, true, false }, trunk.DetailList.Select(d => d.IsRelative(trunk.SummerList[0])));
             }
         }
 
@@ -43,13 +44,25 @@ namespace HomePatrol_Sentinel.Tests
         {
             using (new Scratch())
             {
-                dclv_Session_Base conv = Setup().CollectionList.Single().CategoryList[0].SessionList.Single();
+                dclv_Collection collection = Setup().CollectionList.Single();
+                dclv_Session_Base conv = collection.CategoryList[0].SessionList.Single();
+                string log = conv.GetPathName() + "/Session 1.log";
+                string[] before = File.ReadAllLines(log);
                 string voice = conv.SummerList[0].GetVoiceFolder();
                 Assert.True(Directory.Exists(voice));
                 conv.SummerList[0].Remove();
                 Assert.False(Directory.Exists(voice));
+                Assert.Equal(new[] { before[1], before[4] }, File.ReadAllLines(log));
+                conv.LoadRunInfo();
                 Assert.Equal("453100000", ((dclv_SummaryConv)conv.SummerList.Single()).Frequency.ToHpdbString());
                 Assert.Equal("453100000", ((dclv_DetailConv)conv.DetailList.Single()).Frequency.ToHpdbString());
+
+                dclv_Session_Base trunk = collection.CategoryList[1].SessionList.Single();
+                string[] first = File.ReadAllLines(trunk.GetPathName() + "/Session 2.log");
+                trunk.SummerList[1].Remove();
+                Assert.False(Directory.Exists(trunk.GetPathName() + "/1202_a"));
+                Assert.Empty(File.ReadAllLines(trunk.GetPathName() + "/Session 2_2.log"));
+                Assert.Equal(first, File.ReadAllLines(trunk.GetPathName() + "/Session 2.log"));
             }
         }
 
