@@ -35,6 +35,9 @@ namespace HomePatrol_Sentinel
             this.removeListMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.editListMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.importMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.downloadMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.monitorMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.locationControlMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.logsMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.removeSummaryMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.renameCollectionMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -173,7 +176,10 @@ namespace HomePatrol_Sentinel
             this.renameListMenuItem,
             this.removeListMenuItem,
             this.editListMenuItem,
-            this.importMenuItem});
+            this.importMenuItem,
+            this.downloadMenuItem,
+            this.monitorMenuItem,
+            this.locationControlMenuItem});
             this.favoritesMenu.Name = "favoritesMenu";
             this.favoritesMenu.Text = "Fa&vorites";
             // 
@@ -212,6 +218,24 @@ namespace HomePatrol_Sentinel
             this.importMenuItem.Name = "importMenuItem";
             this.importMenuItem.Text = "&Import Selected System";
             this.importMenuItem.Click += new System.EventHandler(this.importMenuItem_Click);
+            // 
+            // downloadMenuItem
+            // 
+            this.downloadMenuItem.Name = "downloadMenuItem";
+            this.downloadMenuItem.Text = "Switch &Download";
+            this.downloadMenuItem.Click += new System.EventHandler(this.downloadMenuItem_Click);
+            // 
+            // monitorMenuItem
+            // 
+            this.monitorMenuItem.Name = "monitorMenuItem";
+            this.monitorMenuItem.Text = "Switch &Monitor";
+            this.monitorMenuItem.Click += new System.EventHandler(this.monitorMenuItem_Click);
+            // 
+            // locationControlMenuItem
+            // 
+            this.locationControlMenuItem.Name = "locationControlMenuItem";
+            this.locationControlMenuItem.Text = "Switch &Location Control";
+            this.locationControlMenuItem.Click += new System.EventHandler(this.locationControlMenuItem_Click);
             // 
             // logsMenu
             // 
@@ -384,6 +408,7 @@ namespace HomePatrol_Sentinel
             this.poiListView.HideSelection = false;
             this.poiListView.MultiSelect = false;
             this.poiListView.Name = "poiListView";
+            this.poiListView.AfterLabelEdit += new System.Windows.Forms.LabelEditEventHandler(this.poiListView_AfterLabelEdit);
             // 
             // favoritesListView
             // 
@@ -458,6 +483,9 @@ namespace HomePatrol_Sentinel
         private System.Windows.Forms.ToolStripMenuItem removeListMenuItem;
         private System.Windows.Forms.ToolStripMenuItem editListMenuItem;
         private System.Windows.Forms.ToolStripMenuItem importMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem downloadMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem monitorMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem locationControlMenuItem;
         private System.Windows.Forms.ToolStripMenuItem logsMenu;
         private System.Windows.Forms.ToolStripMenuItem removeSummaryMenuItem;
         private System.Windows.Forms.ToolStripMenuItem renameCollectionMenuItem;

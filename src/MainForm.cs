@@ -21,6 +21,7 @@ namespace HomePatrol_Sentinel
         private GuiDcvryGridPanel<DiscoveryRoot, dcvr_Conventional> convSessions;
         private GuiDcvryGridPanel<DiscoveryRoot, dcvr_Trunk> trunkSessions;
         private DiscoveryLogDb discoveryLogs = new DiscoveryLogDb();
+        private GuiFListListView favoritesView;
 
         public MainForm()
         {
@@ -173,6 +174,16 @@ namespace HomePatrol_Sentinel
             new GuiPoiListView(poiListView, ProfileDb.Current.PoiList.List).SetToControl(current);
         }
 
+        /// <summary>
+        /// A location's name edited in the list goes to the location's name item; a name the
+        /// item refuses is refused with its message.
+        /// </summary>
+        private void poiListView_AfterLabelEdit(object sender, LabelEditEventArgs e)
+        {
+            ItemClass name = ((pf_Poi)poiListView.Items[e.Item].Tag).NameTag;
+            e.CancelEdit = e.Label != null && !(name.IsValidated(e.Label) && name.FromGui(e.Label));
+        }
+
         private void newProfileMenuItem_Click(object sender, EventArgs e)
         {
             NewFaveFileForm form = new NewFaveFileForm(null, "Enter new Profile name.", null);
@@ -274,6 +285,10 @@ namespace HomePatrol_Sentinel
 
         private void updateHpdbMenuItem_Click(object sender, EventArgs e)
         {
+            if (SentinelMessage.ShowSaveConfirmDialog() == DialogResult.Cancel)
+            {
+                return;
+            }
             new UpdateHpdbForm().ShowDialog(this);
             ShowDatabase();
         }
@@ -360,7 +375,38 @@ namespace HomePatrol_Sentinel
 
         private void ShowFavorites()
         {
-            new GuiFListListView(favoritesListView, Database.FavoriteDatabase.FaveDbConfig.FaveListArrary.List).SetToControl();
+            favoritesView = new GuiFListListView(favoritesListView, Database.FavoriteDatabase.FaveDbConfig.FaveListArrary.List);
+            favoritesView.SetToControl();
+        }
+
+        /// <summary>
+        /// Switches one flag of the selected favorites list, saves the lists' config and shows
+        /// the flags again.
+        /// </summary>
+        private void SwitchList(Action<pf_FaveList> change)
+        {
+            if (favoritesListView.SelectedItems.Count == 0)
+            {
+                return;
+            }
+            change((pf_FaveList)favoritesListView.SelectedItems[0].Tag);
+            Try(SntlMsgId.FailureSaveFaveList, Database.FavoriteDatabase.FaveDbConfig.Save);
+            favoritesView.Refresh();
+        }
+
+        private void downloadMenuItem_Click(object sender, EventArgs e)
+        {
+            SwitchList(list => list.Download = !list.Download);
+        }
+
+        private void monitorMenuItem_Click(object sender, EventArgs e)
+        {
+            SwitchList(list => list.Monitor = !list.Monitor);
+        }
+
+        private void locationControlMenuItem_Click(object sender, EventArgs e)
+        {
+            SwitchList(list => list.LocationControl = !list.LocationControl);
         }
 
         private string SelectedList()

@@ -1,12 +1,15 @@
+using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace HomePatrol_Sentinel
 {
     /// <summary>
     /// Asks for a name. OK is refused, with its message, for an empty name, a name already taken
-    /// or a name that cannot be a file name; the messages default to a favorites list's.
+    /// (in any case) or a name that cannot be a file name; the messages default to a favorites
+    /// list's.
     /// </summary>
     public class NewFaveFileForm : Form
     {
@@ -70,7 +73,7 @@ namespace HomePatrol_Sentinel
         internal static SntlMsgId? CheckName(string Name, List<string> ExistNames, SntlMsgId NoInputId, SntlMsgId ExistId, SntlMsgId InvalidId)
         {
             if (string.IsNullOrEmpty(Name) || Name.Trim().Length == 0) return NoInputId;
-            if (ExistNames.Contains(Name)) return ExistId;
+            if (ExistNames.Contains(Name, StringComparer.OrdinalIgnoreCase)) return ExistId;
             foreach (char c in Name)
             {
                 if (c < ' ' || c > '~') return InvalidId;

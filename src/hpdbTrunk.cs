@@ -82,19 +82,21 @@ namespace HomePatrol_Sentinel
         public override void WriteAvoidFile(StreamWriter hFile)
         {
             base.WriteAvoidFile(hFile);
+            UGroup.WriteAvoidFile(hFile);
             hpdblib.WriteAvoidFile(TGroupList, hFile);
             hpdblib.WriteAvoidFile(SiteList, hFile);
         }
 
         /// <summary>
-        /// One id marks the system itself; more ids lead to a department and its talk group, or
-        /// to a site.
+        /// One id marks the system itself; more ids lead to the unit ids, to a department and its
+        /// talk group, or to a site.
         /// </summary>
         public override void LoadAvoidFile(string CmdTag, List<string> Parameter)
         {
             base.LoadAvoidFile(CmdTag, Parameter);
             if (Parameter.Count > 1)
             {
+                hpdblib.LoadAvoidFile(new List<hpdbUGroup> { UGroup }, CmdTag, Parameter);
                 hpdblib.LoadAvoidFile(TGroupList, CmdTag, Parameter);
                 hpdblib.LoadAvoidFile(SiteList, CmdTag, Parameter);
             }

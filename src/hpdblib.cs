@@ -26,27 +26,20 @@ namespace HomePatrol_Sentinel
             // Adds 5 ms before the later divide by 10, so the hundredths are rounded rather than
             // cut off; 12.5 degrees gives 45,000,005, which prints as "12 30'00.00".
             val += 5;
-            // Degrees come from abs and not from val, so the +5 rounding never carries into the
-            // degree part.
-            int d = (int)(abs);
-            // If the rounding carries a whole minute, m can reach 60 here; nothing folds it back
-            // into the degrees.
+            // Degrees come from val, so a minute that the +5 rounding completes carries into the
+            // degree part: -89.999999 prints as "-90 00'00.00".
+            int d = val / 3600000;
             int m = (val - d * 3600000) / 60000;
             int s = (val - d * 3600000 - m * 60000) / 1000;
             int ms = (val - d * 3600000 - m * 60000 - s * 1000);
             // Keeps only hundredths of a second, because the output has just two fraction digits.
             ms = ms / 10;
 
-            if (bMinus)
-            {
-                // Only the degree part carries the sign; minutes and seconds stay positive, so
-                // -0.5 degrees prints as "0 30'00.00" and the sign is lost.
-                d = -d;
-            }
             string rs;
             // Output shape is "D MM'SS.hh", with a space after the degrees, a quote after the
-            // minutes and a dot before the hundredths.
-            rs = d.ToString() + " " + m.ToString("d2") + '\'' + s.ToString("d2") + '.' + ms.ToString("d2");
+            // minutes and a dot before the hundredths. The sign stands before the degrees and
+            // minutes and seconds stay positive, so -0.5 degrees prints as "-0 30'00.00".
+            rs = (bMinus ? "-" : "") + d.ToString() + " " + m.ToString("d2") + '\'' + s.ToString("d2") + '.' + ms.ToString("d2");
 
             return rs;
         }
@@ -120,8 +113,8 @@ namespace HomePatrol_Sentinel
 
 
             bool bMinus = false;
-            // The sign is taken from the degree word alone, so "-0 30'00" reads as +0.5.
-            bMinus = (i < 0);
+            // The sign is taken from the degree word's text, so "-0 30'00" reads as -0.5.
+            bMinus = words[0].StartsWith("-");
             if (bMinus)
             {
                 i = Math.Abs(i);

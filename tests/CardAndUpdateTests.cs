@@ -93,6 +93,19 @@ namespace HomePatrol_Sentinel.Tests
         }
 
         [Fact]
+        public void CoordinatesPrintWithTheirSignAndReadBack()
+        {
+            Assert.Equal("-0 30'00.00", GpsDms.ToDmsString(-0.5m));
+            Assert.Equal("-90 00'00.00", GpsDms.ToDmsString(-89.999999m));
+            Assert.Equal("35 41'22.50", GpsDms.ToDmsString(35.689583m));
+            decimal degree;
+            Assert.True(GpsDms.TryDmsParse(GpsDms.ToDmsString(-0.5m), out degree, true));
+            Assert.Equal(-0.5m, degree);
+            Assert.True(GpsDms.TryDmsParse("-120 30'00.00", out degree, false));
+            Assert.Equal(-120.5m, degree);
+        }
+
+        [Fact]
         public void FirmwareVersionsCompareByPart()
         {
             FirmVersion a, b;

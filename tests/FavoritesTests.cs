@@ -53,7 +53,7 @@ namespace HomePatrol_Sentinel.Tests
                 Assert.Equal("favorites_000001.hpd", config.AllocateFavoriteFileName());
 
                 List<string> taken = favorites.GetListNames();
-                Assert.Equal(SntlMsgId.ExistFavoriteListName, NewFaveFileForm.CheckName("Holiday", taken,
+                Assert.Equal(SntlMsgId.ExistFavoriteListName, NewFaveFileForm.CheckName("HOLIDAY", taken,
                     SntlMsgId.NoInputedFavoriteListName, SntlMsgId.ExistFavoriteListName, SntlMsgId.InvalidAscii));
                 Assert.Equal(SntlMsgId.NoInputedFavoriteListName, NewFaveFileForm.CheckName(" ", taken,
                     SntlMsgId.NoInputedFavoriteListName, SntlMsgId.ExistFavoriteListName, SntlMsgId.InvalidAscii));
@@ -61,6 +61,29 @@ namespace HomePatrol_Sentinel.Tests
                     SntlMsgId.NoInputedProfileName, SntlMsgId.ExistProfileName, SntlMsgId.InvalidCharForProfileName));
                 Assert.Null(NewFaveFileForm.CheckName("Commute", taken,
                     SntlMsgId.NoInputedFavoriteListName, SntlMsgId.ExistFavoriteListName, SntlMsgId.InvalidAscii));
+            }
+        }
+
+        [Fact]
+        public void ListFlagsAreKeptInTheListsConfig()
+        {
+            using (new Scratch())
+            {
+                FaveConfig config = Database.FavoriteDatabase.FaveDbConfig;
+                config.AppendFavoriteList("Trip");
+                config.AppendFavoriteList("Home");
+                pf_FaveList trip = config.GetEntry("Trip");
+                trip.Download = true;
+                trip.Monitor = true;
+                trip.LocationControl = true;
+                Assert.True(config.bModified);
+                config.Save();
+
+                FaveConfig loaded = new FaveConfig();
+                loaded.Load();
+                Assert.Equal(new[] { true, false }, loaded.FaveListArrary.List.Select(l => l.Download));
+                Assert.Equal(new[] { true, false }, loaded.FaveListArrary.List.Select(l => l.Monitor));
+                Assert.Equal(new[] { true, false }, loaded.FaveListArrary.List.Select(l => l.LocationControl));
             }
         }
 

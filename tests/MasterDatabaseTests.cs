@@ -110,7 +110,7 @@ namespace HomePatrol_Sentinel.Tests
                     if (system.IsAvoid()) names.Add(system.NameTag.ToString());
                     IEnumerable<HpDB_Node> groups = system is hpdbConventional
                         ? ((hpdbConventional)system).CGroupList.Cast<HpDB_Node>()
-                        : ((hpdbTrunk)system).TGroupList.Cast<HpDB_Node>().Concat(((hpdbTrunk)system).SiteList);
+                        : ((hpdbTrunk)system).TGroupList.Cast<HpDB_Node>().Concat(((hpdbTrunk)system).SiteList).Concat(new[] { ((hpdbTrunk)system).UGroup });
                     foreach (HpDB_Node group in groups)
                     {
                         if (group.IsAvoid()) names.Add(group.NameTag.ToString());
@@ -135,13 +135,14 @@ namespace HomePatrol_Sentinel.Tests
                 sheriff.CGroupList[0].SetAvoid(true);
                 sheriff.CGroupList[1].CFrequencyList[0].SetAvoid(true);
                 System<hpdbTrunk>(california, "Birch County Motorola").TGroupList[0].TgidList[1].SetAvoid(true);
+                System<hpdbTrunk>(california, "Golden State P25").UGroup.SetAvoid(true);
                 Assert.True(Database.MasterDatabase.IsModified());
                 Database.MasterDatabase.Save();
                 Assert.False(Database.MasterDatabase.IsModified());
 
                 Database.MasterDatabase.Load();
                 State("California");
-                Assert.Equal(new[] { "Golden State P25", "Dispatch", "Tac 1", "Sheriff Tac" }.OrderBy(n => n), AvoidedNames().OrderBy(n => n));
+                Assert.Equal(new[] { "Golden State P25", "Unit IDs", "Dispatch", "Tac 1", "Sheriff Tac" }.OrderBy(n => n), AvoidedNames().OrderBy(n => n));
             }
         }
 
