@@ -10,20 +10,31 @@ namespace HomePatrol_Sentinel.Tests
 {
     public class GridTests
     {
+        /// <summary>
+        /// The conventional discovery sessions, emptied, in a grid on a shown form.
+        /// </summary>
+        static fleGridView<DiscoveryRoot, dcvr_Conventional> SessionGrid(Form form, out DataGridView view)
+        {
+            DiscoveryRoot root = DiscoveryDb.Current;
+            root.Clear();
+            view = new DataGridView();
+            form.Controls.Add(view);
+            form.Show();
+            fleGridView<DiscoveryRoot, dcvr_Conventional> grid =
+                new fleGridView<DiscoveryRoot, dcvr_Conventional>(view, null, root, root.ConventionalList, true);
+            grid.SetToControl();
+            return grid;
+        }
+
         [Fact]
         public void GridEditsSessionsInPlace()
         {
             using (new Scratch())
             {
                 DiscoveryRoot root = DiscoveryDb.Current;
-                root.Clear();
                 Form form = new Form();
-                DataGridView view = new DataGridView();
-                form.Controls.Add(view);
-                form.CreateControl();
-                fleGridView<DiscoveryRoot, dcvr_Conventional> grid =
-                    new fleGridView<DiscoveryRoot, dcvr_Conventional>(view, null, root, root.ConventionalList, true);
-                grid.SetToControl();
+                DataGridView view;
+                fleGridView<DiscoveryRoot, dcvr_Conventional> grid = SessionGrid(form, out view);
                 Assert.Equal("Discovery Name", view.Columns[0].Name);
                 Assert.IsType<DataGridViewComboBoxColumn>(view.Columns["Modulation"]);
 
@@ -58,6 +69,7 @@ namespace HomePatrol_Sentinel.Tests
                 grid.Delete(0);
                 Assert.Equal(new[] { "Air", "Session 0002" }, root.ConventionalList.Select(s => s.NameTag.ToString()));
                 Assert.Equal(2, view.Rows.Count);
+                form.Close();
             }
         }
 
@@ -67,14 +79,9 @@ namespace HomePatrol_Sentinel.Tests
             using (new Scratch())
             {
                 DiscoveryRoot root = DiscoveryDb.Current;
-                root.Clear();
                 Form form = new Form();
-                DataGridView view = new DataGridView();
-                form.Controls.Add(view);
-                form.Show();
-                fleGridView<DiscoveryRoot, dcvr_Conventional> grid =
-                    new fleGridView<DiscoveryRoot, dcvr_Conventional>(view, null, root, root.ConventionalList, true);
-                grid.SetToControl();
+                DataGridView view;
+                fleGridView<DiscoveryRoot, dcvr_Conventional> grid = SessionGrid(form, out view);
                 grid.Append(new dcvr_Conventional(), true);
 
                 int messages = 0;
@@ -82,7 +89,7 @@ namespace HomePatrol_Sentinel.Tests
                 closer.Interval = 50;
                 closer.Tick += delegate
                 {
-                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList())
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
                     {
                         messages++;
                         box.Close();
