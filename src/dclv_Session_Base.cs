@@ -81,6 +81,8 @@ namespace HomePatrol_Sentinel
         {
             string SummaryTag = NewSummary().GetCommandTag();
             string DetailTag = NewDetail().GetCommandTag();
+            HashSet<HpDB_Node> kept = new HashSet<HpDB_Node>(SummerList);
+            kept.UnionWith(DetailList);
             int next = 0;
             foreach (string file in LogFiles)
             {
@@ -96,7 +98,7 @@ namespace HomePatrol_Sentinel
                             continue;
                         }
                         HpDB_Node record = Records[next++];
-                        if (SummerList.Contains(record as dclv_SummaryBase) || DetailList.Contains(record as dclv_DetailBase))
+                        if (kept.Contains(record))
                         {
                             record.WriteFile(sw);
                         }
