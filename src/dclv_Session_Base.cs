@@ -75,7 +75,8 @@ namespace HomePatrol_Sentinel
 
         /// <summary>
         /// Writes the log files read by LoadRunInfo back: each summary or detail line from its
-        /// record while the record is still in SummerList or DetailList, other lines unchanged.
+        /// record while the record is still in SummerList or DetailList, other lines unchanged;
+        /// the dropped records then leave Records, which stays in step with the files' lines.
         /// </summary>
         public virtual void SaveRunInfo()
         {
@@ -105,6 +106,7 @@ namespace HomePatrol_Sentinel
                     }
                 }
             }
+            Records.RemoveAll(record => !kept.Contains(record));
         }
 
         /// <summary>

@@ -27,15 +27,15 @@ namespace HomePatrol_Sentinel.Tests
                 dclv_Session_Base conv = collection.CategoryList[0].SessionList.Single();
                 dclv_Session_Base trunk = collection.CategoryList[1].SessionList.Single();
                 Assert.Equal("Session 1", conv.NameTag.ToString());
-                Assert.Equal(new[] { "Sheriff Dispatch", "" }, conv.SummerList.Select(x => x.ChannelName.ToString()));
+                Assert.Equal(new[] { "Sheriff Dispatch", "", "Fire Dispatch" }, conv.SummerList.Select(x => x.ChannelName.ToString()));
                 Assert.Equal("NAC 293", ((dclv_SummaryConv)conv.SummerList[1]).AudioOption.ToString());
-                Assert.Equal(3, conv.DetailList.Count);
+                Assert.Equal(4, conv.DetailList.Count);
                 Assert.True(File.Exists(conv.DetailList[0].GetVoiceFile()));
                 Assert.False(File.Exists(conv.DetailList[1].GetVoiceFile()));
                 Assert.Equal("4507", ((dclv_DetailTrunk)trunk.DetailList[0]).UnitId.ToString());
                 Assert.True(File.Exists(trunk.DetailList[0].GetVoiceFile()));
-                Assert.Equal(new[] { "1201", "1202" }, trunk.SummerList.Select(x => ((dclv_SummaryTrunk)x).Tgid.ToString()));
-                Assert.Equal(new[] { true, true, false }, trunk.DetailList.Select(d => d.IsRelative(trunk.SummerList[0])));
+                Assert.Equal(new[] { "1201", "1202", "1203" }, trunk.SummerList.Select(x => ((dclv_SummaryTrunk)x).Tgid.ToString()));
+                Assert.Equal(new[] { true, true, false, false }, trunk.DetailList.Select(d => d.IsRelative(trunk.SummerList[0])));
             }
         }
 
@@ -52,17 +52,21 @@ namespace HomePatrol_Sentinel.Tests
                 Assert.True(Directory.Exists(voice));
                 conv.SummerList[0].Remove();
                 Assert.False(Directory.Exists(voice));
-                Assert.Equal(new[] { before[1], before[4] }, File.ReadAllLines(log));
+                Assert.Equal(new[] { before[1], before[2], before[5], before[6] }, File.ReadAllLines(log));
+                conv.SummerList[0].Remove();
+                Assert.Equal(new[] { before[2], before[6] }, File.ReadAllLines(log));
                 conv.LoadRunInfo();
-                Assert.Equal("453100000", ((dclv_SummaryConv)conv.SummerList.Single()).Frequency.ToHpdbString());
-                Assert.Equal("453100000", ((dclv_DetailConv)conv.DetailList.Single()).Frequency.ToHpdbString());
+                Assert.Equal("460250000", ((dclv_SummaryConv)conv.SummerList.Single()).Frequency.ToHpdbString());
+                Assert.Equal("460250000", ((dclv_DetailConv)conv.DetailList.Single()).Frequency.ToHpdbString());
 
                 dclv_Session_Base trunk = collection.CategoryList[1].SessionList.Single();
-                string[] first = File.ReadAllLines(trunk.GetPathName() + "/Session 2.log");
+                string[] second = File.ReadAllLines(trunk.GetPathName() + "/Session 2_2.log");
                 trunk.SummerList[1].Remove();
                 Assert.False(Directory.Exists(trunk.GetPathName() + "/1202_a"));
-                Assert.Empty(File.ReadAllLines(trunk.GetPathName() + "/Session 2_2.log"));
-                Assert.Equal(first, File.ReadAllLines(trunk.GetPathName() + "/Session 2.log"));
+                Assert.Equal(new[] { second[2], second[3] }, File.ReadAllLines(trunk.GetPathName() + "/Session 2_2.log"));
+                trunk.SummerList[0].Remove();
+                Assert.Empty(File.ReadAllLines(trunk.GetPathName() + "/Session 2.log"));
+                Assert.Equal(new[] { second[2], second[3] }, File.ReadAllLines(trunk.GetPathName() + "/Session 2_2.log"));
             }
         }
 
