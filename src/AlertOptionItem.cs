@@ -103,18 +103,16 @@ namespace HomePatrol_Sentinel
                 return (true);
             }
             string[] buff;
-            string text = data;
+            string text = data.Replace(" ", "");
             buff = text.Split(new char[] { '=', '/' });
             int len = buff.Length;
+            bool ret = true;
             if (len >= 2)
             {
-                // Parses without rejecting; this always returns true, even for unparsable text.
-                if (AlertTone.FromGui(buff[1]) && len >= 4)
-                {
-                    AlertVolume.FromGui(buff[3]);
-                }
+                // Checks the tone and volume as FromGui reads them, without storing them.
+                ret = AlertTone.IsValidated(buff[1]) && (len < 4 || AlertVolume.IsValidated(buff[3]));
             }
-            return (true);
+            return (ret);
         }
 
 		public override string dialogbox(string sz)

@@ -23,7 +23,7 @@ namespace HomePatrol_Sentinel
         public override bool FromGui(string sz)
         {
             decimal dec;
-            if (decimal.TryParse(sz, out dec))
+            if (FrequencyLib.TryParse(sz, out dec))
             {
                 UInt32 freqency = FrequencyLib.ToUInt32(dec);
                 // The range check runs on the raw text, not on the converted value.

@@ -374,6 +374,12 @@ namespace HomePatrol_Sentinel
             base.FromHpdb(sz);
         }
         //
+        public override bool FromGui(string sz)
+        {
+            // The "None" shown by ToString means no tone and no NAC, as in FromHpdb.
+            return base.FromGui(sz == "None" ? "" : sz);
+        }
+        //
         public bool IsAnalog()
         {
             return NacCode == null;

@@ -143,7 +143,7 @@ namespace HomePatrol_Sentinel
                 if (worker.CancellationPending)
                 {
                     e.Cancel = true;
-                    return;
+                    break;
                 }
                 // PCからHPへのファイルコピー処理
                 if (FaveEntry.DL_FList.Value)
@@ -258,8 +258,8 @@ namespace HomePatrol_Sentinel
                     worker.ReportProgress((lCount * 100) / lTotalCount);
                 }
             }
-            // The device config is written once after all entries so that a cancel part way
-            // through leaves it unchanged.
+            // The device config is written once after all entries, and after a cancel part way
+            // through, so that it names the files copied so far.
             HpFaveDb.Save(SntlFile.GetTargetFavoriteDirName() + "\\" + "favorites_lists.config");
             worker.ReportProgress(100);
         }
@@ -1148,7 +1148,8 @@ namespace HomePatrol_Sentinel
             {
                 // 必要なものを作って追加する。
                 string FileName = AllocateFavoriteFileName();
-                pf_FaveList LocalFaveList = new pf_FaveList(this, bMonitor);
+                pf_FaveList LocalFaveList = new pf_FaveList(this);
+                LocalFaveList.Monitor = bMonitor;
                 LocalFaveList.UserName.FromGui(UserName);
                 LocalFaveList.FileName.FromGui(FileName);
                 // リストに加える

@@ -98,11 +98,12 @@ namespace HomePatrol_Sentinel
 
             try
             {
-                // The writer opens in append mode, so each save adds another header and value
-                // block after any existing content instead of replacing it.
-                HomePatrolInfoFile = new System.IO.StreamWriter(HomePatrolInfoFilePath, true, System.Text.Encoding.ASCII);
+                // The writer replaces any existing file, so each save leaves one header and value
+                // block.
+                HomePatrolInfoFile = new System.IO.StreamWriter(HomePatrolInfoFilePath, false, System.Text.Encoding.ASCII);
                 SntlFileHeader.Write(HomePatrolInfoFile, SntlFileType.HomePatrol_Info);
                 WriteFile(HomePatrolInfoFile);
+                RetVal = true;
             }
             catch (Exception ex)
             {

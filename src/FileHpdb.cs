@@ -13,8 +13,8 @@ namespace HomePatrol_Sentinel {
     public class FileHpdb : Sntl_Database {
 
         /// <summary>
-        /// Holds HPDB.config data and the per-state lists. Clear resets hpdbFileInfo and StateList
-        /// but not LocateMeList.
+        /// Holds HPDB.config data and the per-state lists. Clear resets hpdbFileInfo, StateList and
+        /// LocateMeList.
         /// </summary>
         public hpdbFileInfo hpdbFileInfo = new hpdbFileInfo(null);
         public List<StateDb> StateList = new List<StateDb>();
@@ -24,6 +24,7 @@ namespace HomePatrol_Sentinel {
         {
             hpdbFileInfo = new hpdbFileInfo(null);
             StateList.Clear();
+            LocateMeList.Clear();
         }
 
         public override bool IsModified()
@@ -401,6 +402,10 @@ namespace HomePatrol_Sentinel {
                                         if (ss == "CountyInfo") {
                                             LastState = hpdblib.Search(CntInd, StateList);
                                         }
+
+                                        // County rows whose state matches no state are skipped.
+                                        if (LastState == null)
+                                            break;
 
                                         LastState.ReadFile(items[0], SysInd, CntInd, items);
                                         break;

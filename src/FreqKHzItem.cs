@@ -54,9 +54,9 @@ namespace HomePatrol_Sentinel
             Decimal dec;
             if (Decimal.TryParse(sz, out dec))
             {
-                // Keeps dec × 1000 under 4×10^9, inside the UInt32 range, before the cast. The
-                // cast truncates fractions below 1/1000.
-                if (dec < 4000000)
+                // Keeps dec × 1000 between 0 and 4×10^9, inside the UInt32 range, before the
+                // cast. The cast truncates fractions below 1/1000.
+                if (0 <= dec && dec < 4000000)
                 {
                     UInt32 freqency = (UInt32)(dec * 1000);
                     if ((min <= freqency) && (freqency <= max))
@@ -78,7 +78,7 @@ namespace HomePatrol_Sentinel
             Decimal dec;
             if (Decimal.TryParse(sz, out dec))
             {
-                if (dec < 4000000)
+                if (0 <= dec && dec < 4000000)
                 {
                     UInt32 freqency = (UInt32)(dec * 1000);
                     if ((min <= freqency) && (freqency <= max))

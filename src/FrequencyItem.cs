@@ -86,7 +86,7 @@ namespace HomePatrol_Sentinel
         public override bool FromGui(string sz)
         {
             Decimal dec;
-            if (Decimal.TryParse(sz, out dec))
+            if (FrequencyLib.TryParse(sz, out dec))
             {
                 UInt32 freqency = FrequencyLib.ToUInt32(dec);
                 // Changes that fail validation are rejected and leave the stored value as it was.

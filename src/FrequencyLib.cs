@@ -54,7 +54,10 @@ namespace HomePatrol_Sentinel
             return Bands[0, 0] <= hz && hz <= Bands[Bands.GetLength(0) - 1, 1];
         }
 
-        private static bool TryParse(string freq, out decimal mhz)
+        /// <summary>
+        /// MHz text whose value in Hz fits a uint, so ToUInt32 can take it.
+        /// </summary>
+        public static bool TryParse(string freq, out decimal mhz)
         {
             return decimal.TryParse(freq, out mhz) && 0 <= mhz && mhz < 4294;
         }

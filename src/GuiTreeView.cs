@@ -508,22 +508,23 @@ namespace HomePatrol_Sentinel
         }
 
         /// <summary>
-        /// Names that are not present give a null from GetNode. TreeNodeCollection.Remove with null
-        /// then has nothing to remove.
+        /// Names that are not present give a null from GetNode and are passed over.
         /// </summary>
         public void RemovedFavoritesLisEntryNode(List<string> FavoriteListNames)
         {
             foreach (string FavoriteListName in FavoriteListNames)
             {
                 GuiTreeNode RemovedNode = FavoriteRootNode.GetNode(FavoriteListName);
-                FavoriteRootNode.Nodes.Remove(RemovedNode);
+                if (RemovedNode != null)
+                    FavoriteRootNode.Nodes.Remove(RemovedNode);
             }
         }
 
         public void RemovedFavoritesLisEntryNode(string FavoriteListName)
         {
             GuiTreeNode RemovedNode = FavoriteRootNode.GetNode(FavoriteListName);
-            FavoriteRootNode.Nodes.Remove(RemovedNode);
+            if (RemovedNode != null)
+                FavoriteRootNode.Nodes.Remove(RemovedNode);
         }
 
     }

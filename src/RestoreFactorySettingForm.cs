@@ -56,6 +56,8 @@ namespace HomePatrol_Sentinel
                 // built in Setup, so these calls must stay in the order 0 to 3.
                 Worker.ReportProgress(0, new Report(0));
                 DeletFromPatrolDir(Worker,Event);
+                if (Event.Cancel)
+                    return;
                 SntlFile.CreateHomePatrolDir();
                 Worker.ReportProgress(0, new Report(1));
                 hpInfo.SaveToHomePatrol(TargetDirName);

@@ -101,12 +101,12 @@ namespace HomePatrol_Sentinel
                     return false;
                 }
             }
-            // Only the upper bound is checked, so negative minutes or seconds pass this test.
-            if (u >= 60)
+            // Minutes and seconds lie between 0 and 60; the sign belongs to the degrees alone.
+            if (u < 0 || u >= 60)
             {
                 return false;
             }
-            if (d >= 60)
+            if (d < 0 || d >= 60)
             {
                 return false;
             }
@@ -127,6 +127,11 @@ namespace HomePatrol_Sentinel
             val += ((int)u) * 60000;
             // Seconds finer than one millisecond are cut off by the int cast, not rounded.
             val += ((int)(d * 1000));
+            // 90 or 180 degrees take no minutes or seconds.
+            if (val > (bLatitude ? 90 : 180) * 3600000)
+            {
+                return false;
+            }
             ret = (decimal)val;
             ret = ret / 3600000;
             // Six decimal places is about 0.1 m of latitude; 22.5 seconds gives 0.00625.

@@ -17,6 +17,10 @@ namespace HomePatrol_Sentinel.Tests
                 Assert.True(info.LoadFromHomePatrol(SntlFile.GetTargetRootDirName()));
                 Assert.Equal("HomePatrol-1", info.BuyerName);
                 Assert.Equal("0123456789ABCD", info.Esn);
+                string infoFile = SntlFile.GetTargetRootDirName() + "/HomePatrol.info";
+                int infoLines = File.ReadAllLines(infoFile).Length;
+                Assert.True(info.SaveToHomePatrol(SntlFile.GetTargetRootDirName()));
+                Assert.Equal(infoLines, File.ReadAllLines(infoFile).Length);
 
                 TargetVersion target = new TargetVersion();
                 target.GetVersions();
@@ -76,6 +80,7 @@ namespace HomePatrol_Sentinel.Tests
             Assert.False(FrequencyLib.IsValidated("abc", true));
             Assert.True(FrequencyLib.IsInRange("600.000", false));
             Assert.False(FrequencyLib.IsInRange("1400.000", false));
+            Assert.False(new FreqKHzItem(null).FromGui("-5"));
 
             AntarcticCoordinate latitude = new AntarcticCoordinate(true);
             Assert.True(latitude.IsValidated("35 30'00.00"));

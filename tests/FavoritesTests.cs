@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Windows.Forms;
 using HomePatrol_Sentinel;
 using Xunit;
 
@@ -51,6 +52,12 @@ namespace HomePatrol_Sentinel.Tests
                 Assert.Equal(new[] { "Holiday=favorites_000002.hpd", "Commute Copy=favorites_000003.hpd" }.OrderBy(n => n),
                     ConfigNames(SntlFile.GetFavoriteConfigName()).OrderBy(n => n));
                 Assert.Equal("favorites_000001.hpd", config.AllocateFavoriteFileName());
+                TreeView view = new TreeView();
+                GuiTreeView tree = new GuiTreeView(view);
+                tree.AddFavoriteList();
+                tree.RemovedFavoritesLisEntryNode(new List<string> { "Commute", "Holiday" });
+                tree.RemovedFavoritesLisEntryNode("Commute");
+                Assert.Equal(new[] { "Commute Copy" }, view.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
 
                 List<string> taken = favorites.GetListNames();
                 Assert.Equal(SntlMsgId.ExistFavoriteListName, NewFaveFileForm.CheckName("HOLIDAY", taken,
@@ -141,6 +148,19 @@ namespace HomePatrol_Sentinel.Tests
                 Assert.Equal(new[] { "Card List=favorites_000001.hpd", "Trip=favorites_000002.hpd" }, ConfigNames(card + "/favorites_lists.config"));
                 Assert.True(File.Exists(card + "/favorites_000002.hpd"));
                 Assert.False(File.Exists(card + "/favorites_000003.hpd"));
+
+                // Replacing the card's list gives it a new file; a cancel before the next list
+                // still leaves the card's config naming it.
+                favorites.FaveDbConfig.GetEntry("Card List").Download = true;
+                File.SetLastWriteTime(SntlFile.GetFavoriteDirName() + "/favorites_000001.hpd", System.DateTime.Now.AddDays(1));
+                BackgroundWorker worker = Scratch.Worker();
+                DoWorkEventArgs cancelled = new DoWorkEventArgs(null);
+                Timer answer = Scratch.AnswerDialogs(box => { worker.CancelAsync(); box.DialogResult = DialogResult.Yes; });
+                favorites.WriteToHomePatrol(worker, cancelled, new Option_WriteToHp { WriteFavorites = true });
+                answer.Stop();
+                Assert.True(cancelled.Cancel);
+                Assert.Equal(new[] { "Card List=favorites_000003.hpd", "Trip=favorites_000002.hpd" }, ConfigNames(card + "/favorites_lists.config"));
+                Assert.True(File.Exists(card + "/favorites_000003.hpd"));
 
                 favorites.WriteToHomePatrol(Scratch.Worker(), e, new Option_WriteToHp { EraseFavorites = true });
                 Assert.Empty(Directory.GetFiles(card));

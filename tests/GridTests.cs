@@ -85,17 +85,7 @@ namespace HomePatrol_Sentinel.Tests
                 grid.Append(new dcvr_Conventional(), true);
 
                 int messages = 0;
-                Timer closer = new Timer();
-                closer.Interval = 50;
-                closer.Tick += delegate
-                {
-                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
-                    {
-                        messages++;
-                        box.Close();
-                    }
-                };
-                closer.Start();
+                Timer closer = Scratch.AnswerDialogs(box => { messages++; box.Close(); });
                 view.CurrentCell = view.Rows[0].Cells["Lower"];
                 view.BeginEdit(true);
                 view.EditingControl.Text = "600";

@@ -46,6 +46,15 @@ namespace HomePatrol_Sentinel.Tests
                 List<string> written = Directory.GetFiles(dir, "*.hpd").OrderBy(n => n).SelectMany(f => systemLines(File.ReadAllLines(f))).ToList();
                 Assert.Equal(read.OrderBy(l => l, StringComparer.Ordinal), written.OrderBy(l => l, StringComparer.Ordinal));
                 Assert.Equal(read.Where(l => l.Contains("AgencyId=5") || l.Contains("CGroupId=501")), systemLines(File.ReadAllLines(dir + "/Nevada.hpd")));
+
+                // A county of no known state is passed over, and a second split writes the
+                // locate-me line once.
+                File.AppendAllText(dir + "/MasterHpdb.hp1", "CountyInfo\tCountyId=99\tStateId=9\tLost County\nLM\tLmId=1\tStateId=1\t37.000000\t-120.000000\n");
+                Database.MasterDatabase.Reconstruct(Scratch.Worker(), new DoWorkEventArgs(null));
+                Database.MasterDatabase.Reconstruct(Scratch.Worker(), new DoWorkEventArgs(null));
+                config = File.ReadAllLines(dir + "/HPDB.config");
+                Assert.Equal(3, config.Count(l => l.StartsWith("CountyInfo\t")));
+                Assert.Equal(new[] { "LM\tLmId=1\tStateId=1\t37.000000\t-120.000000" }, config.Where(l => l.StartsWith("LM\t")));
             }
         }
 

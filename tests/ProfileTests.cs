@@ -26,6 +26,7 @@ namespace HomePatrol_Sentinel.Tests
                 current.Avoids.AvoidList.Add(avoided);
                 Assert.True(current.DisplayOpt.Contrast.FromGui("12"));
                 Assert.True(current.CustomServiceType.ServiceTypes[3].FromGui("On"));
+                Assert.True(current.ClockOpt.Zone.FromGui(current.ClockOpt.Zone.GetGuiChoices().Single(z => z.StartsWith("Newfoundland"))));
                 Assert.True(Database.ProfileDatabase.IsModified());
                 Database.ProfileDatabase.Save();
 
@@ -45,6 +46,7 @@ namespace HomePatrol_Sentinel.Tests
                 Assert.Equal("36.000000", read.PoiList.List.Single().Latitude.ToHpdbString());
                 Assert.Equal(155475000u, read.Avoids.AvoidList.Single().Value);
                 Assert.Equal("12", read.DisplayOpt.Contrast.ToString());
+                Assert.Equal("-3.5", read.ClockOpt.Zone.ToHpdbString());
                 Assert.True(read.GetServiceTypeState(211));
                 Assert.False(read.GetServiceTypeState(212));
                 Assert.True(read.GetServiceTypeState(2));

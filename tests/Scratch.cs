@@ -1,6 +1,8 @@
 using System;
 using System.ComponentModel;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 using HomePatrol_Sentinel;
 using Xunit;
 
@@ -39,6 +41,21 @@ namespace HomePatrol_Sentinel.Tests
             worker.WorkerReportsProgress = true;
             worker.WorkerSupportsCancellation = true;
             return worker;
+        }
+
+        /// <summary>
+        /// Every 50 ms hands each open modal form to answer, as a person before the dialog would.
+        /// </summary>
+        public static Timer AnswerDialogs(Action<Form> answer)
+        {
+            Timer timer = new Timer();
+            timer.Interval = 50;
+            timer.Tick += delegate
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) answer(box);
+            };
+            timer.Start();
+            return timer;
         }
 
         /// <summary>
