@@ -137,17 +137,17 @@ namespace HomePatrol_Sentinel
             else
             {
                 //
-                string[] otems;
+                string[] items;
                 string[] values;
                 string sz1;
-                otems = sz.Split(' ');
+                items = sz.Split(' ');
                 // Only the first two space-separated words are used, e.g. "CTCSS 67.0 L/O=ON"
                 // gives "CTCSS 67.0"; lockout is never read back from GUI text, and a single word
                 // fails.
-                if (otems.Length >= 2)
+                if (items.Length >= 2)
                 {
-                    sz1 = otems[0] + " " + otems[1];
-                    switch (otems[0])
+                    sz1 = items[0] + " " + items[1];
+                    switch (items[0])
                     {
                         case "CTCSS":       // CTCSS
                         case "DCS":         // DCS

@@ -964,8 +964,8 @@ namespace HomePatrol_Sentinel
             StreamWriter hProfileFile = null;
             try
             {
-                string szHighlandFile = SntlFile.GetProfileDirName() + "\\" + "favorites_lists.config";
-                hProfileFile = new StreamWriter(szHighlandFile, false, System.Text.Encoding.ASCII);
+                string szProfileFavoritesFile = SntlFile.GetProfileDirName() + "\\" + "favorites_lists.config";
+                hProfileFile = new StreamWriter(szProfileFavoritesFile, false, System.Text.Encoding.ASCII);
                 SntlFileHeader.Write(hProfileFile, SntlFileType.Favorites_Config);
                 ProfileFaveListArrary.WriteProfile(hProfileFile);
             }

@@ -63,10 +63,10 @@ namespace HomePatrol_Sentinel {
         {
             // Read HPDB.config
             //
-            var hpdbConfigString = hpdbFileInfo.GetFileItemTags();
+            var fileInfoTags = hpdbFileInfo.GetFileItemTags();
             // Both tag sets are checked, so one row could match both a file info tag and a state
             // tag.
-            var HPDMConfigString = StateDb.GetFileItemTags();
+            var stateTags = StateDb.GetFileItemTags();
 
             StreamReader sr = null;
             try {
@@ -92,13 +92,13 @@ namespace HomePatrol_Sentinel {
                             if (items.Length >= 3)
                                 Item2.FromHpdb(items[2]);
 
-                            foreach (var ss in hpdbConfigString) {
+                            foreach (var ss in fileInfoTags) {
                                 if (ss == items[0]) {
                                     hpdbFileInfo.ReadConfigFile(items[0], Item1, Item2, items);
                                     break;
                                 }
                             }
-                            foreach (var ss in HPDMConfigString) {
+                            foreach (var ss in stateTags) {
                                 if (ss == items[0]) {
                                     // Each StateInfo row opens a new state. Later state tags go to
                                     // that state until the next StateInfo.
@@ -345,8 +345,8 @@ namespace HomePatrol_Sentinel {
         {
             // read info
             //
-            var hpdbConfigString = hpdbFileInfo.GetFileItemTags();
-            var HPDMConfigString = StateDb.GetFileItemTags();
+            var fileInfoTags = hpdbFileInfo.GetFileItemTags();
+            var stateTags = StateDb.GetFileItemTags();
             var hpdbSystemTags = hpdbConventional.GetFileItemTags();
             hpdbSystemTags.AddRange(hpdbTrunk.GetFileItemTags());
 
@@ -375,7 +375,7 @@ namespace HomePatrol_Sentinel {
 
                         // Two-field rows carry file info such as the time stamp.
                         if (items.Length == 2) {
-                            foreach (var ss in hpdbConfigString) {
+                            foreach (var ss in fileInfoTags) {
                                 if (ss == items[0]) {
                                     hpdbFileInfo.ReadFile(items[0], null, null, items);
                                 }
@@ -390,7 +390,7 @@ namespace HomePatrol_Sentinel {
                                 SysInd.FromHpdb(items[1]);
                                 CntInd.FromHpdb(items[2]);
 
-                                foreach (var ss in HPDMConfigString) {
+                                foreach (var ss in stateTags) {
                                     if (ss == items[0]) {
                                         if (ss == "StateInfo") {
                                             LastState = new StateDb(null);
@@ -494,8 +494,8 @@ namespace HomePatrol_Sentinel {
                         county.WriteFile(sw);
                     }
                 }
-                foreach (var locstok in LocateMeList) {
-                    locstok.WriteFile(sw);
+                foreach (var locateMe in LocateMeList) {
+                    locateMe.WriteFile(sw);
                 }
 
             } catch (Exception e) {

@@ -40,14 +40,14 @@ namespace HomePatrol_Sentinel
         /// Items is held by reference, not copied; the grid edits the caller's list, and
         /// MaxSubItems caps the rows the append and paste handlers allow.
         /// </summary>
-        public GuiDcvryGridPanel(TParent Parent,List<TChildren>  itmes, int MaxSubItems)
+        public GuiDcvryGridPanel(TParent Parent,List<TChildren> items, int MaxSubItems)
         {
 
             // Must run first: guiDataGrid below is built on dataGrid, which is only created here.
             InitializeComponent();
 
             ParentNode = Parent;
-            Items = itmes;
+            Items = items;
             this.MaxSubItems = MaxSubItems;
             
             guiDataGrid = new fleGridView<TParent,TChildren>(this.dataGrid, null, ParentNode, Items, true);

@@ -285,7 +285,7 @@ namespace HomePatrol_Sentinel
             // with the Title and end in an integer, count toward the next number.
             string name = this.Title;
             string[] sz2 = name.Split(' ');
-            int bName = sz2.Length;
+            int iNameWords = sz2.Length;
             List<int> numbers = new List<int>();
             foreach (T item in ExistNames)
             { 
@@ -293,12 +293,12 @@ namespace HomePatrol_Sentinel
                 if (!string.IsNullOrEmpty(sz))
                 {
                     sz2 = sz.Split(' ');
-                    int iValue = sz2.Length;
-                    if(iValue==(bName+1))
+                    int iWords = sz2.Length;
+                    if(iWords==(iNameWords+1))
                     {
                         if (sz.IndexOf(name) == 0)
                         {
-                            if (int.TryParse(sz2[iValue-1], out num))
+                            if (int.TryParse(sz2[iWords-1], out num))
                             {
                                 numbers.Add(num);
                             }

@@ -173,26 +173,26 @@ namespace HomePatrol_Sentinel
                 if (File.Exists(szPathName))
                 {
                     sr = new StreamReader(szPathName);
-                    string src;
-                    while ((src = sr.ReadLine()) != null)
+                    string line;
+                    while ((line = sr.ReadLine()) != null)
                     {
-                        string[] sz = src.Split('\t');
+                        string[] items = line.Split('\t');
                         // Lines with fewer than two tab-separated fields are skipped, as are lines
                         // whose first field matches neither tag, so header lines and blank lines
                         // never create a session.
-                        if (2 <= sz.Length)
+                        if (2 <= items.Length)
                         {
-                            if (sz[0] == "ConvDiscovery")
+                            if (items[0] == "ConvDiscovery")
                             {
-                                dcvr_Conventional bm = new dcvr_Conventional(this);
-                                bm.ReadFile(sz[0], sz);
-                                this.ConventionalList.Add(bm);
+                                dcvr_Conventional session = new dcvr_Conventional(this);
+                                session.ReadFile(items[0], items);
+                                this.ConventionalList.Add(session);
                             }
-                            if (sz[0] == "TrunkDiscovery")
+                            if (items[0] == "TrunkDiscovery")
                             {
-                                dcvr_Trunk bm = new dcvr_Trunk(this);
-                                bm.ReadFile(sz[0], sz);
-                                this.TrunkList.Add(bm);
+                                dcvr_Trunk session = new dcvr_Trunk(this);
+                                session.ReadFile(items[0], items);
+                                this.TrunkList.Add(session);
                             }
                         }
                     }
@@ -219,21 +219,21 @@ namespace HomePatrol_Sentinel
         }
         public void Save(String szPathName)
         {
-            StreamWriter sr = null;
+            StreamWriter sw = null;
             try
             {
                 // Passing false overwrites the whole file. The header is written first, then every
                 // conventional session and then every trunk session, so a reload rebuilds both
                 // lists in the same order.
-                sr = new StreamWriter(szPathName, false, Encoding.ASCII);
-                SntlFileHeader.Write(sr, SntlFileType.Discovery_Config);
-                foreach (dcvr_Conventional bm in ConventionalList)
+                sw = new StreamWriter(szPathName, false, Encoding.ASCII);
+                SntlFileHeader.Write(sw, SntlFileType.Discovery_Config);
+                foreach (dcvr_Conventional session in ConventionalList)
                 {
-                    bm.WriteFile(sr);
+                    session.WriteFile(sw);
                 }
-                foreach (dcvr_Trunk bm in TrunkList)
+                foreach (dcvr_Trunk session in TrunkList)
                 {
-                    bm.WriteFile(sr);
+                    session.WriteFile(sw);
                 }
             }
             catch (Exception ex)
@@ -242,7 +242,7 @@ namespace HomePatrol_Sentinel
             }
             finally
             {
-                if (sr != null) sr.Close();
+                if (sw != null) sw.Close();
             }
         }
     }

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Windows.Forms;
 
 namespace HomePatrol_Sentinel
@@ -42,19 +41,15 @@ namespace HomePatrol_Sentinel
         {
             ///根っこがあって、その下にシステムがぶらさがってる
 
-            List<GuiTreeNode> RootNodes = new List<GuiTreeNode>();
-
             // The first node added becomes control.Nodes[0], and FindTreeNode always starts
             // searching from there.
-            GuiTreeNode TreebNode = new GuiTreeNode(FavoritesRoot, true);
-
-            GuiTreeNode RootNode = TreebNode;
+            GuiTreeNode RootNode = new GuiTreeNode(FavoritesRoot, true);
 
             /// 根っこをツリーに追加
-            control.Nodes.Add(TreebNode);
+            control.Nodes.Add(RootNode);
             /// 根っこの下に色々ぶら下げる
             AddRootFavoriteListNode(RootNode, FavoritesRoot);
-            TreebNode.Expand();
+            RootNode.Expand();
         }
 
         public void AddRootFavoriteListNode(GuiTreeNode Node, FavoriteRoot FavoritesRoot)

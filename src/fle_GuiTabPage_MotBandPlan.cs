@@ -29,7 +29,7 @@ namespace HomePatrol_Sentinel
         private System.Windows.Forms.ToolStripMenuItem contextMenuDelete;
         fleGridView<TParent, hpdbBpMot_element> Bp_BandPlans;
 
-        public fle_GuiTabPage_MotBandPlan(TParent Parent, TChildren itmes)
+        public fle_GuiTabPage_MotBandPlan(TParent Parent, TChildren items)
 
 
         {
@@ -280,11 +280,11 @@ namespace HomePatrol_Sentinel
                 if (e.ColumnIndex == 0 && freq.Value == 0)
                 {
                     hpdbBpMot_element itemGroup = new hpdbBpMot_element(TrunkSite);
-                    ItemClass[] itemClassns = itemGroup.EditorItems;
+                    ItemClass[] itemClasses = itemGroup.EditorItems;
 
-                    for (int i = 1; i < itemClassns.Length; i++)
+                    for (int i = 1; i < itemClasses.Length; i++)
                     {
-                        dgv[i, e.RowIndex].Value = itemClassns[i].ToString();
+                        dgv[i, e.RowIndex].Value = itemClasses[i].ToString();
                     }
                      
                 }

@@ -202,8 +202,8 @@ namespace HomePatrol_Sentinel
             // as modified only when the value really changed, not merely because the field was
             // edited.
             uint oldval = this.coordinate.LocationValue;
-            string nd = sz.Trim();
-            bool rc = coordinate.TryParse(nd);
+            string szTrimmed = sz.Trim();
+            bool rc = coordinate.TryParse(szTrimmed);
             if (oldval != coordinate.LocationValue)
             {
                 this.owner.Modified = true;
@@ -288,15 +288,15 @@ namespace HomePatrol_Sentinel
         }
         public override string ToHpdbString()
         {
-            string kota="";
+            string sz = "";
             // A negative value writes nothing at all, so an unset ID is left out of the file line.
             if (this.value >= 0)
             {
-                kota += hpdblib.GetIdString(this.id_type);
-                kota += "=";
-                kota += this.value.ToString();
+                sz += hpdblib.GetIdString(this.id_type);
+                sz += "=";
+                sz += this.value.ToString();
             }
-            return kota;
+            return sz;
         }
         public override void FromHpdb(string sz)
         {
@@ -1382,9 +1382,9 @@ namespace HomePatrol_Sentinel
             }
 
             {
-                List<string> SystemTypes = hpdbConventional.GetFileItemTags();
-                SystemTypes.AddRange(hpdbTrunk.GetFileItemTags());
-                foreach (string item in SystemTypes)
+                List<string> SystemTags = hpdbConventional.GetFileItemTags();
+                SystemTags.AddRange(hpdbTrunk.GetFileItemTags());
+                foreach (string item in SystemTags)
                 {
                     if (CmdTag == item)
                     {
