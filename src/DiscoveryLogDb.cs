@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
-using System.Security.AccessControl;
-using System.Security.Principal;
 
 namespace HomePatrol_Sentinel
 {

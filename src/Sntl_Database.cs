@@ -2,9 +2,7 @@ using System;
 using System.Text;
 using System.Windows.Forms;
 using System.IO;
-using System.Xml.Serialization;
 using System.ComponentModel;
-using System.Windows.Forms.VisualStyles;
 
 namespace HomePatrol_Sentinel
 {

@@ -1,6 +1,5 @@
 using System.IO;
 using System.Collections.Generic;
-using System.Diagnostics.SymbolStore;
 using System.Windows.Forms;
 
 namespace HomePatrol_Sentinel

@@ -1,5 +1,3 @@
-using System.IO.Ports;
-using System.Security.AccessControl;
 using System.Windows.Forms;
 
 namespace HomePatrol_Sentinel

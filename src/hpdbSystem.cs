@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.IO;
-using System.Xml.Serialization;
 using System.Windows.Forms;
 
 namespace HomePatrol_Sentinel

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-
-using HomePatrol_Sentinel;
 using System.IO;
 
 namespace HomePatrol_Sentinel
