@@ -138,7 +138,6 @@ namespace HomePatrol_Sentinel
             {
                 //
                 string[] items;
-                string[] values;
                 string sz1;
                 items = sz.Split(' ');
                 // Only the first two space-separated words are used, e.g. "CTCSS 67.0 L/O=ON"
@@ -218,7 +217,7 @@ namespace HomePatrol_Sentinel
             return Compare(this, y as AudioOptionItem);
         }
         //
-        public static new int Compare(AudioOptionItem x, AudioOptionItem y)
+        public static int Compare(AudioOptionItem x, AudioOptionItem y)
         {
             // at first process null value
             if ((x == null) && (y == null))

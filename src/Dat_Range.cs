@@ -39,7 +39,7 @@ namespace HomePatrol_Sentinel
         /// which matches the table text "10.5". This only holds while the table keeps exact 0.5
         /// steps starting at 0.0.
         /// </summary>
-        public decimal Value { get { return (decimal)(value) * 0.5m; } }
+        public decimal Value { get { return value * 0.5m; } }
     }
     /// 値は 0.0～30.0
     static class UserRangeList

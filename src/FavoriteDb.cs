@@ -644,7 +644,6 @@ namespace HomePatrol_Sentinel
                 {
                     ProfileRoot p = new ProfileRoot();
                     p.Load(szProfileConfig);
-                    p.GlobalOption.ActiveChanList.GetValue();
                     // The active list name in the profile is replaced only when it is the one
                     // being renamed.
                     if (p.GlobalOption.ActiveChanList.GetValue() == sourceFname)
@@ -720,7 +719,6 @@ namespace HomePatrol_Sentinel
                     {
                         ProfileRoot p = new ProfileRoot();
                         p.Load(szProfileConfig);
-                        p.GlobalOption.ActiveChanList.GetValue();
                         if (p.GlobalOption.ActiveChanList.GetValue() == FaveListName)
                         {
                             // Activeな FavoritesListと決められたものが削除される場合、空にしました。
@@ -787,7 +785,6 @@ namespace HomePatrol_Sentinel
                 {
                     // ProfileのアップデートにArr以外でも、FavoritesList配列を参照する可能性が高いので、
                     // Profileの設定ファイルを編集しておきます。
-                    p.GlobalOption.ActiveChanList.GetValue();
                     if (p.GlobalOption.ActiveChanList.GetValue() == szFaveListName)
                     {
                         // Activeな FavoritesListと決められたものが削除される場合、空にしました。
@@ -830,7 +827,7 @@ namespace HomePatrol_Sentinel
         /// <summary>
         /// Clear this instance.
         /// </summary>
-        public new void Clear()
+        public void Clear()
         {
             FaveListArrary = new pf_FaveListArrary(this);
         }
@@ -896,7 +893,7 @@ namespace HomePatrol_Sentinel
         /// Load SentinelFavoriteListFile
         /// </summary>
         /// <param name="szPath">File Path</param>
-        public new void Load(string szPath)
+        public void Load(string szPath)
         {
             // ファイルから読み出し
             StreamReader hFile = null;

@@ -78,7 +78,6 @@ namespace HomePatrol_Sentinel {
                     fileHeader.IsValid();
 
                     // read file
-                    sr = null;
                     sr = new StreamReader(ConfigFileName);
                     string line;
                     while ((line = sr.ReadLine()) != null) {
@@ -153,7 +152,6 @@ namespace HomePatrol_Sentinel {
         {
             // read info
             //
-            hpdbFileInfo.GetFileItemTags();
             var hpdbSystemTags = hpdbConventional.GetFileItemTags();
             hpdbSystemTags.AddRange(hpdbTrunk.GetFileItemTags());
 
@@ -163,10 +161,6 @@ namespace HomePatrol_Sentinel {
             StreamReader sr = null;
             try {
                 if (File.Exists(ConfigFileName)) {
-
-                    sr = new StreamReader(ConfigFileName);
-                    sr.Close();
-                    sr = null;
 
                     sr = new StreamReader(ConfigFileName);
                     string line;

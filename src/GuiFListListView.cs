@@ -78,8 +78,6 @@ namespace HomePatrol_Sentinel
             for (int i = 0; i < control.Items.Count; i++)
             {
                 ListViewItem listItem = control.Items[i];
-                SntlDB_Node c = listItem.Tag as SntlDB_Node;
-                ItemClass[] gui = c.GuiItems;
                 String szCmp;
 
                 szCmp = items[i].flMonitor.ToString();

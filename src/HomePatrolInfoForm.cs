@@ -39,7 +39,7 @@ namespace HomePatrol_Sentinel
                 // Exact, case-sensitive comparison of the root strings.
                 if (tempDriveName == driveName)
                 {
-                    FileHpInfo hpInfo = new FileHpInfo((HpDB_Node)null);
+                    FileHpInfo hpInfo = new FileHpInfo(null);
                     string pathName = tempDriveName + "\\HomePatrol";
 
                     //// microSd drive & unit info
@@ -50,7 +50,7 @@ namespace HomePatrol_Sentinel
                         if (hpInfo.BuyerName != "Unknown")
                         {
                             //// model name
-                            ModelName_Label.Text = hpInfo.BuyerName.ToString();
+                            ModelName_Label.Text = hpInfo.BuyerName;
 
                             //// firmware version, reduce last 2 number
                             string firmVer = hpInfo.HpiFirmwareVersion.Version.ToString();
@@ -64,7 +64,7 @@ namespace HomePatrol_Sentinel
                             HelpVersion_Label.Text = hpInfo.HpiHelpVersion.Version.ToString("MM/dd/yyyy");
 
                             //// ESN
-                            ESN_Label.Text = hpInfo.Esn.ToString();
+                            ESN_Label.Text = hpInfo.Esn;
 
                             //// registration version
                             RegistrationVersion_Label.Text = hpInfo.HpiRegistration.ToString();

@@ -101,7 +101,6 @@ namespace HomePatrol_Sentinel
                     this.ParentId = value.MyId;
                 }
                 parent = value;
-                return;
             }
         }
         /// <summary>
@@ -318,7 +317,6 @@ namespace HomePatrol_Sentinel
             }
             num++;
             sz = Title + " " + num.ToString("0000");
-            numbers.Clear();
             return sz;
         }
         /// <summary>

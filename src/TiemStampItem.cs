@@ -15,7 +15,6 @@ namespace HomePatrol_Sentinel
         public TiemStampItem(SntlDB_Node owner)
             : base(owner)
         {
-            time = new DateTime();
             time = DateTime.Now;
 
             Title = "Date";

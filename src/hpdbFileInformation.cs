@@ -240,12 +240,12 @@ namespace HomePatrol_Sentinel
         public override void FromHpdb(string sz)
         {
             Data = sz;
-            DateTime newDT = new DateTime();
+            DateTime newDT;
             // Version changes only when the text parses as a date, so a bad string keeps the
             // previous date while Data still shows the new text.
             if (SntlLib.TryConvertStringToDateTime(sz, out newDT))
             {
-                SntlLib.TryConvertStringToDateTime(sz, out this.Version);
+                this.Version = newDT;
             }
         }
 

@@ -124,7 +124,7 @@ namespace HomePatrol_Sentinel
             // Sums everything as milliseconds of arc in an int; 180 degrees is 648,000,000, well
             // inside int range.
             val = i * 3600000;
-            val += ((int)u) * 60000;
+            val += u * 60000;
             // Seconds finer than one millisecond are cut off by the int cast, not rounded.
             val += ((int)(d * 1000));
             // 90 or 180 degrees take no minutes or seconds.
@@ -132,7 +132,7 @@ namespace HomePatrol_Sentinel
             {
                 return false;
             }
-            ret = (decimal)val;
+            ret = val;
             ret = ret / 3600000;
             // Six decimal places is about 0.1 m of latitude; 22.5 seconds gives 0.00625.
             ret = Math.Round(ret, 6);
@@ -697,12 +697,11 @@ namespace HomePatrol_Sentinel
         static ParameterTable[] table;
 
         /// <summary>
-        /// Builds the 2047 entries from -1023 to 1023 on first use and reuses them afterwards. The
-        /// array is rebuilt after each Add, but only the final copy is kept.
+        /// Builds the 2047 entries from -1023 to 1023 on first use and reuses them afterwards.
         /// </summary>
         public static ParameterTable[] GetParameterTable()
         {
-            System.Collections.Generic.List<ParameterTable> BufTable;
+            List<ParameterTable> BufTable;
             if (table == null)
             {
                 BufTable = new List<ParameterTable>();
@@ -712,8 +711,8 @@ namespace HomePatrol_Sentinel
                 {
                     item = i.ToString();
                     BufTable.Add(new ParameterTable(item, item));
-                    table = BufTable.ToArray();
                 }
+                table = BufTable.ToArray();
             }
             return table;
         }
@@ -1241,7 +1240,7 @@ namespace HomePatrol_Sentinel
                     id = (ID_TYPE)idx;
                     break;
                 }
-                idx++; ;
+                idx++;
             }
             return id;
         }
@@ -1391,11 +1390,11 @@ namespace HomePatrol_Sentinel
                         switch (CmdTag)
                         {
                             case "Conventional":
-                                LastSystem = new hpdbConventional((HpDB_Node)this);
+                                LastSystem = new hpdbConventional(this);
                                 this.hpdbSystemList.Add(LastSystem);
                                 break;
                             case "Trunk":
-                                LastSystem = new hpdbTrunk((HpDB_Node)this);
+                                LastSystem = new hpdbTrunk(this);
                                 this.hpdbSystemList.Add(LastSystem);
                                 break;
                         }
