@@ -23,11 +23,11 @@ namespace HomePatrol_Sentinel
         /// "5.0". When nothing matches, the loop finds no entry and the current value stays as it
         /// was.
         /// </summary>
-        public void Parse(string a)
+        public void Parse(string sz)
         {
             for (int i = 0; i < table.Length; i++)
             {
-                if (table[i].szDisp == a)
+                if (table[i].szDisp == sz)
                 {
                     this.value = i;
                     break;

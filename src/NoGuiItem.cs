@@ -12,7 +12,7 @@ namespace HomePatrol_Sentinel
         }
 
         // GUIの値から自分自身を作る.
-        public override bool FromGui(string a)
+        public override bool FromGui(string sz)
         {
             // Always reports success and stores nothing, so edits from the grid are ignored.
             return true;

@@ -108,8 +108,6 @@ namespace HomePatrol_Sentinel
             /// フォームのダイアログ値を入力する
             fleItem.SetToControl();
             TextBoxs.Add(fleItem);
-            /// テキストボックスの最大文字列数
-            textbox.MaxLength = guiItem.MaxLength;
 
             /// FavoriteNameは変更したら即座に反映
             if (GuiItem is NameTagItem)

@@ -192,7 +192,7 @@ namespace HomePatrol_Sentinel
         }
         public override string ToHpdbString() { return Data; }
         public override void FromHpdb(string sz) { Data = sz; }
-        public override bool FromGui(string a) { return true; }
+        public override bool FromGui(string sz) { return true; }
 
     }
     internal class HpiBuyerNameItem : HpiBaseItem

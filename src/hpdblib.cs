@@ -1090,7 +1090,7 @@ namespace HomePatrol_Sentinel
         public override void FromHpdb(string sz)
         {
         }
-        public override bool FromGui(string a)
+        public override bool FromGui(string sz)
         {
             return true;
         }
